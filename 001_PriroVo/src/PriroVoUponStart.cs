@@ -165,7 +165,7 @@ namespace PriroVo
 
         public static bool CheckUpdate()
         {
-            string latestLastUpdateTime = Misc.DownloadWebPage("http://www.familytree-client.example/downloads/PriroVoSetup.txt");
+            string latestLastUpdateTime = Misc.DownloadWebPage(config.updateUrl);
             // Throws if the downloaded text is not a number; nothing here catches it.
             long latestLastUpdateTimeL = long.Parse(latestLastUpdateTime);
             long nativeLastUpdateTimeL = config.lastUpdateTime;

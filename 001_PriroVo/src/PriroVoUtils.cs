@@ -489,7 +489,7 @@ namespace PriroVo
         /// <param name="txt">图像所携带的注释文本</param>
         /// <param name="pb">显示图像的容器</param>
         /// <param name="tb">注释文本</param>
-        public static void LoadImageIntoPictureBox(Image img, String txt, PictureBox pb, TextBox tb)
+        public static void LoadImageIntoPictureBox(Image img, String txt, PictureBox pb, TextBox tb = null)
         {
             try
             {

@@ -16,8 +16,8 @@ namespace PriroVo.DbComm
             Settings settings = new Settings();
    
             // The configured path is normalised before use so the connection string gets a usable
-            // file path.
-            string dbPathname = Misc.GetLegitimatePathname(settings.databasePathname);
+            // file path; the native library does not map backslashes under Mono.
+            string dbPathname = Misc.GetLegitimatePathname(settings.databasePathname).Replace('\\', System.IO.Path.DirectorySeparatorChar);
             string sqliteVersion = "3";
             // Pooling is off, so Max Pool Size below has no effect.
             bool pooling = false;

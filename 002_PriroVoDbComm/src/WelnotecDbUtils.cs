@@ -244,9 +244,8 @@ namespace PriroVo.DbComm
 			}
 
 			DataTable dt = db.GetDataTable("select * from (" + tableName + ") limit 1");
-			// Only the first row is checked, and the query asks for one row, so an empty table
-			// always gives false even when the column exists.
-			for (int i = 0; i < Math.Min(1, dt.Rows.Count); i++)
+			// The columns are known even when the table has no row.
+			for (int i = 0; i < 1; i++)
 			{
 				for (int j = 0; j < dt.Columns.Count; j++)
 				{

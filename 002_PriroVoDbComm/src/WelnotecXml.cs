@@ -182,7 +182,7 @@ namespace PriroVo.DbComm
             // Values are positional: cluster, count, time, then data_source. operation_code is
             // left to its column default, which is already the current op code because it is set
             // above.
-            overviewDt.Rows.Add(new object[] { "1", totalMemberNumber, Timestamp.GetStandardLocalTimestamp(), config.xmlEncryptionCode});
+            overviewDt.Rows.Add(new object[] { "1", totalMemberNumber, Timestamp.GetStandardLocalTimestamp(), overviewDt.Columns["data_source"].DefaultValue});
             DataTable userDt = GetDataTable(sqlstrUser, new SQLiteParameter("@adminLoginName", config.userLoginName ?? string.Empty));
             DataTable memberDt = GetDataTable(sqlstrMember);
             // When ownership checking is on, no row comes back unless the current user created

@@ -148,9 +148,9 @@ namespace PriroVo.Utils
         public static string GetAppPathname()
         {
             string appPathname = Application.ExecutablePath;
-            // Keeps everything before the last backslash, without a trailing one: "C:\App\x.exe"
-            // gives "C:\App".
-            return appPathname.Substring(0, appPathname.LastIndexOf("\\"));
+            // Keeps everything before the last backslash (slash under Mono), without a trailing
+            // one: "C:\App\x.exe" gives "C:\App".
+            return appPathname.Substring(0, appPathname.LastIndexOfAny(new char[] { '\\', '/' }));
         }
 
         public static int GetOSArchitecture()
@@ -287,7 +287,7 @@ namespace PriroVo.Utils
         public static string GetLegitimatePathname(string pathname)
         {
             string appPathname = Application.ExecutablePath;
-            appPathname = appPathname.Substring(0, appPathname.LastIndexOf("\\"));
+            appPathname = appPathname.Substring(0, appPathname.LastIndexOfAny(new char[] { '\\', '/' }));
 
             // A drive-absolute path such as "D:\logs\a.log" is kept as it is. Every other form is
             // placed under the executable's folder: ".\logs\a.log", "\logs\a.log" and "logs\a.log"

@@ -7,7 +7,7 @@ using System.Linq;
 
 namespace PriroVo.Utils
 {
-	public class Strings
+	public static class Strings
 	{
 		public static string GetShihaoFromLevel(int level, int baseLevel = 1, string baseShihaoString = "第一世")
 		{
@@ -204,7 +204,7 @@ namespace PriroVo.Utils
 			return false;
 		}
 		
-		public static bool hasChinesePunctuations(string str)
+		public static bool HasChinesePunctuations(string str)
 		{
 			Regex regex = new Regex(WelnotecConsts.RegEx["chinesePunctuations"]);
 			if(regex.IsMatch(str))
@@ -275,6 +275,17 @@ namespace PriroVo.Utils
 			return hs.ToArray();
 		}
 
+		/// <summary>
+		/// Sorts items in place and returns, for each sorted item, its index before sorting.
+		/// </summary>
+		public static int[] SortStringArray(ref string[] items, IComparer<string> comparer)
+		{
+			string[] source = items;
+			int[] orders = Enumerable.Range(0, source.Length).OrderBy(i => source[i], comparer ?? StringComparer.CurrentCulture).ToArray();
+			items = orders.Select(i => source[i]).ToArray();
+			return orders;
+		}
+
 		public static bool IsAlpha(string s)
 		{
 			Regex regex = new Regex(WelnotecConsts.RegEx["alphaString"]);
@@ -340,7 +351,7 @@ namespace PriroVo.Utils
 			return s;
 		}
 
-		public static string RemoveLinefeeds(string s)
+		public static string RemoveLinefeeds(this string s)
 		{
 			s = Regex.Replace(s, @"\r\n", " ");
 			s = Regex.Replace(s, @"\n", " ");

@@ -153,7 +153,7 @@ namespace PriroVo
                 e.Error.Message + ")");
 
                 this.importFamilyProgressBar.Value = 0;
-                this.importFamilyProgressBar.Enabled = true;
+                this.importFamilyCancelBtn.Enabled = true;
                 return;
             }
 

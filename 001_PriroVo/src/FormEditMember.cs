@@ -276,7 +276,7 @@ namespace PriroVo
                 this.editMemberHaoTextBox.Text= string.Empty;
 
                 // 血亲父母，配偶
-                if (r["parent_gender"].ToString()== "1") this.editMemberBioParentLabel.Text= "父亲";
+                if (r["gender"].ToString()== "1") this.editMemberBioParentLabel.Text= "父亲";
                 else this.editMemberBioParentLabel.Text= "母亲";
 
                 comboItems= PriroVoUtils.makeComboItems(mDT1, "option_name", "spouse_id", "请选择 ...");

@@ -194,8 +194,6 @@ namespace PriroVo
 			}
 			else if (this.opCode == "edit") 
 			{
-				this.yms.UpdateStory(this.storyId, update);
-				
 				int ret = 0;
 				ret = this.yms.UpdateStory(this.storyId, update);
 				

@@ -97,8 +97,8 @@ namespace PriroVo.DbComm
             }
             try
             {
-                Delete("where family_content_cata_id=" + fcId);
                 ExecuteNonQuery("delete from welnotec_family_content_catalogs where family_content_cata_id=(select family_content_cata_id from " + tableName + " where family_content_id=" + fcId + ")");
+                Delete("where family_content_id=" + fcId);
                 // Messages appear only when this method owns the transaction. Inside a caller's
                 // transaction it stays silent.
                 if (!containerTransactional)

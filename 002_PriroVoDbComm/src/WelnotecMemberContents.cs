@@ -97,9 +97,10 @@ namespace PriroVo.DbComm
             }
             try
             {
-                // Rows go first and the catalog entry second, all within the same transaction.
-                Delete("where member_content_cata_id=" + mcId);
+                // The catalog entry goes first, while the content row still names it, then the
+                // content row, all within the same transaction.
                 ExecuteNonQuery("delete from welnotec_member_content_catalogs where member_content_cata_id=(select member_content_cata_id from " + tableName + " where member_content_id=" + mcId + ")");
+                Delete("where member_content_id=" + mcId);
                 if (!containerTransactional)
                 {
                     Commit();

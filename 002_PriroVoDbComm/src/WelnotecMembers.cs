@@ -207,7 +207,7 @@ namespace PriroVo.DbComm
         /// </summary>
         public DataTable GetHeadMember(long familyId, long memberId = 0)
         {
-            WelnotecFamilies yf = new WelnotecFamilies();
+            WelnotecFamilies yf = new WelnotecFamilies(GetConnection());
             int shihao_type = yf.GetFamilyShihaoType(familyId);
             if (shihao_type == 1)
                 return null;

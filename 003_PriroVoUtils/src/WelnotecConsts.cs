@@ -183,11 +183,7 @@ namespace PriroVo.Utils
 			"其它"
 		};
 
-        /// <summary>
-        /// Index 0 is a prompt entry, then 否 at 1 and 是 at 2.
-        /// </summary>
         private static string[] isAliveSelections = new string[]{
-			"请选择 ...",
 			"否",
 			"是"
 		};

@@ -35,10 +35,16 @@ namespace PriroVo.Tests
         /// </summary>
         public static void FreshStart()
         {
-            Folder = Path.Combine(Path.GetTempPath(), "priro-test-" + Guid.NewGuid().ToString("N"));
-            Directory.CreateDirectory(Folder);
+            // The program keeps some settings in static instances, so every folder but the
+            // database's stays the same for the whole run.
+            if (Folder == null)
+            {
+                Folder = Path.Combine(Path.GetTempPath(), "priro-test-" + Guid.NewGuid().ToString("N"));
+            }
+            string db = Path.Combine(Folder, "db-" + Guid.NewGuid().ToString("N"));
+            Directory.CreateDirectory(db);
             Settings s = new Settings();
-            s.databasePathname = UnderApp(Folder + "/db/PriroVo.db");
+            s.databasePathname = UnderApp(db + "/PriroVo.db");
             s.tableCreationScriptPathname = UnderApp(AppDomain.CurrentDomain.BaseDirectory.TrimEnd('/') + "/db/PriroVo.sql");
             s.logFilePathname = UnderApp(Folder + "/log/PriroVo.log");
             s.xmlFilePathname = UnderApp(Folder + "/xml/");
@@ -108,6 +114,93 @@ namespace PriroVo.Tests
         public static void Click(object form, string buttonName)
         {
             Field<Button>(form, buttonName).PerformClick();
+        }
+    }
+}
+
+namespace PriroVo.Tests
+{
+    /// <summary>
+    /// Drives the main window as a user does: menu items, the tree, and the forms they open.
+    /// </summary>
+    public static class Ui
+    {
+        public static FormMain ShowMain()
+        {
+            FormMain main = new FormMain();
+            main.Show();
+            return main;
+        }
+
+        public static List<string> Menu(FormMain main, string menu, string item)
+        {
+            ToolStripMenuItem top = main.MainMenuStrip.Items.Cast<ToolStripMenuItem>().First(i => i.Text == menu);
+            return TestEnv.Collect(() => top.DropDownItems.Cast<ToolStripItem>().First(i => i.Text == item).PerformClick());
+        }
+
+        public static T Open<T>(FormMain main, string menu, string item) where T : Form
+        {
+            Menu(main, menu, item);
+            return Application.OpenForms.OfType<T>().Last();
+        }
+
+        public static TreeView Tree(FormMain main)
+        {
+            return TestEnv.Field<TreeView>(main, "familyTreeView");
+        }
+
+        public static void Set(Form form, string textBox, string text)
+        {
+            TestEnv.Field<TextBox>(form, textBox).Text = text;
+        }
+
+        public static List<string> Press(Form form, string button)
+        {
+            return TestEnv.Collect(() => TestEnv.Click(form, button));
+        }
+
+        /// <summary>The pointer enters a button: the forms check their fields then.</summary>
+        public static List<string> Hover(Form form, string button)
+        {
+            Button b = TestEnv.Field<Button>(form, button);
+            MethodInfo onEnter = typeof(Control).GetMethod("OnMouseEnter", BindingFlags.NonPublic | BindingFlags.Instance);
+            return TestEnv.Collect(() => onEnter.Invoke(b, new object[] { EventArgs.Empty }));
+        }
+
+        /// <summary>Creates a family through FormEditFamily and returns its id.</summary>
+        public static long CreateFamily(FormMain main, string name)
+        {
+            FormEditFamily f = Open<FormEditFamily>(main, "家谱", "新建家谱");
+            Set(f, "editFamilyNameTextBox", name);
+            Set(f, "editFamilySurnameTextBox", "王");
+            Set(f, "editFamilyOriginalPlaceTextBox", "山东");
+            Set(f, "editFamilyIntroTextBox", "耕读传家");
+            Assert.Empty(Hover(f, "editFamilyOkBtn"));
+            Press(f, "editFamilyOkBtn");
+            return Db.Scalar("select family_id from welnotec_families where family_name='" + name + "'");
+        }
+
+        /// <summary>Adds a child under the selected member through FormEditMember.</summary>
+        public static long AddChild(FormMain main, long parentId, string givenName)
+        {
+            main.HighlightTreeNode("member", parentId.ToString());
+            FormEditMember f = Open<FormEditMember>(main, "成员", "添加子女");
+            Set(f, "editMemberNameTextBox", givenName);
+            Press(f, "editMemberOkBtn");
+            return Db.Scalar("select max(member_id) from welnotec_members");
+        }
+    }
+
+    public static class Db
+    {
+        public static long Scalar(string sql)
+        {
+            return new PriroVo.DbComm.SQLiteDb().GetScalarData<long>(sql);
+        }
+
+        public static string Text(string sql)
+        {
+            return new PriroVo.DbComm.SQLiteDb().GetScalarData<string>(sql);
         }
     }
 }

@@ -62,6 +62,12 @@ namespace PriroVo.Tests
         public static List<string> Collect(Action action)
         {
             Messages.Clear();
+            ClosingBoxes(action);
+            return new List<string>(Messages);
+        }
+
+        private static void ClosingBoxes(Action action)
+        {
             Timer timer = new Timer();
             timer.Interval = 30;
             timer.Tick += delegate { CloseMessageBoxes(); };
@@ -75,7 +81,6 @@ namespace PriroVo.Tests
                 timer.Stop();
                 timer.Dispose();
             }
-            return new List<string>(Messages);
         }
 
         /// <summary>
@@ -84,12 +89,14 @@ namespace PriroVo.Tests
         public static void PumpUntil(Func<bool> done)
         {
             DateTime end = DateTime.Now.AddSeconds(60);
-            while (!done() && DateTime.Now < end)
+            ClosingBoxes(delegate
             {
-                Application.DoEvents();
-                CloseMessageBoxes();
-                System.Threading.Thread.Sleep(20);
-            }
+                while (!done() && DateTime.Now < end)
+                {
+                    Application.DoEvents();
+                    System.Threading.Thread.Sleep(20);
+                }
+            });
             Assert.True(done(), "timed out");
         }
 

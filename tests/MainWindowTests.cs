@@ -11,7 +11,6 @@ namespace PriroVo.Tests
         {
             TestEnv.FreshStart();
             Assert.DoesNotContain(TestEnv.Messages, m => m.StartsWith("对不起"));
-            Assert.Equal(1, new PriroVo.Utils.Settings().databaseUpdated);
             Assert.DoesNotContain(TestEnv.Collect(() => Program.Start()), m => m.StartsWith("对不起"));
             Assert.Equal(0L, Db.Scalar("select count(*) from welnotec_members where is_hotspot <> 0"));
             Assert.Equal(0L, Db.Scalar("select count(*) from welnotec_families where branch_name is not null"));

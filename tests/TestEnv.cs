@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Drawing;
 using System.IO;
 using System.Linq;
 using System.Reflection;
@@ -172,6 +173,72 @@ namespace PriroVo.Tests
             Button b = TestEnv.Field<Button>(form, button);
             MethodInfo onEnter = typeof(Control).GetMethod("OnMouseEnter", BindingFlags.NonPublic | BindingFlags.Instance);
             return TestEnv.Collect(() => onEnter.Invoke(b, new object[] { EventArgs.Empty }));
+        }
+
+        /// <summary>Presses the button above the list of a tab of the main window.</summary>
+        public static List<string> AddButton(FormMain main, string tab)
+        {
+            TabControl tabs = TestEnv.Field<TabControl>(main, "detailTabControl");
+            TabPage page = tabs.TabPages.Cast<TabPage>().First(p => p.Text == tab);
+            tabs.SelectedTab = page;
+            return TestEnv.Collect(() => page.Controls.OfType<Button>().Single().PerformClick());
+        }
+
+        /// <summary>Right-clicks the control of a card that owns its context menu, and clicks an item.</summary>
+        public static List<string> CardMenu(Control card, string item)
+        {
+            Control owner = card.Controls.Cast<Control>().First(c => c.ContextMenuStrip != null);
+            ContextMenuStrip menu = owner.ContextMenuStrip;
+            return TestEnv.Collect(() =>
+            {
+                // Mono's handler of WM_CONTEXTMENU, as a right click sends it.
+                object[] msg = { Message.Create(owner.Handle, 0x7B, owner.Handle, new IntPtr(-1)) };
+                typeof(Control).GetMethod("WmContextMenu", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(owner, msg);
+                menu.Items.Cast<ToolStripItem>().First(i => i.Text == item && i.Available).PerformClick();
+                menu.Close();
+            });
+        }
+
+        /// <summary>Fills the open DialogAddImage with a new picture of one colour and presses OK.</summary>
+        public static List<string> AddImage(Color color)
+        {
+            DialogAddImage d = Application.OpenForms.OfType<DialogAddImage>().Last();
+            string file = Path.Combine(TestEnv.Folder, Guid.NewGuid().ToString("N") + ".png");
+            using (Bitmap b = new Bitmap(8, 8))
+            {
+                using (Graphics g = Graphics.FromImage(b))
+                {
+                    g.Clear(color);
+                }
+                b.Save(file, System.Drawing.Imaging.ImageFormat.Png);
+            }
+            TestEnv.Field<TextBox>(d, "addImageFileNameTextBox").Text = file;
+            return TestEnv.Collect(() => TestEnv.Click(d, "addImageOkBtn"));
+        }
+
+        /// <summary>Runs an action that shows a modal form of type T, and acts on that form once shown.</summary>
+        public static List<string> WithModal<T>(Action open, Action<T> act) where T : Form
+        {
+            Timer timer = new Timer();
+            timer.Interval = 50;
+            timer.Tick += delegate
+            {
+                T f = Application.OpenForms.OfType<T>().FirstOrDefault(x => x.Visible);
+                if (f != null)
+                {
+                    timer.Stop();
+                    act(f);
+                }
+            };
+            timer.Start();
+            try
+            {
+                return TestEnv.Collect(open);
+            }
+            finally
+            {
+                timer.Dispose();
+            }
         }
 
         /// <summary>Creates a family through FormEditFamily and returns its id.</summary>

@@ -260,7 +260,7 @@ namespace PriroVo
                 MessageBox.Show("对不起，每个成员的配偶限额是 " + config.allowedSpouseNumberPerMember + " 个。");
                 return;
             }
-            OpenForm(new FormEditSpouse("add", SelectedMemberId(), 0), new ValueUpdatedHandler(listUpdateEventHandler));
+            OpenForm(new FormEditSpouse("add", SelectedMemberId(), 0));
         }
 
         private void addFriendBtn_Click(object sender, EventArgs e)

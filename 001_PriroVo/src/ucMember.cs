@@ -51,6 +51,8 @@ namespace PriroVo
         public ucMember(string group)
         {
             InitializeComponent();
+            // Under Mono a text box keeps its own edit menu, which hides the card menu on a right click.
+            ucMemberTextBox.ContextMenu = null;
 
             string contextMenuDisplayed = string.Empty;
             if (group.Contains("celebrities"))

@@ -19,6 +19,8 @@ namespace PriroVo
         public ucStory()
         {
             InitializeComponent();
+            // Under Mono a text box keeps its own edit menu, which hides the card menu on a right click.
+            ucMemberStoryTextBox.ContextMenu = null;
 
             // Only the items named here become visible, since all of them start hidden. "add" is
             // not listed, so its item stays hidden.

@@ -1,0 +1,210 @@
+using System;
+using System.Collections.Generic;
+using System.Drawing;
+using System.IO;
+using System.Linq;
+using System.Windows.Forms;
+using Xunit;
+
+namespace PriroVo.Tests
+{
+    /// <summary>
+    /// The lists of the selected member and family, their add buttons and their cards' menus.
+    /// </summary>
+    public class DetailListTests
+    {
+        private static long StartWithFamily(out FormMain main)
+        {
+            TestEnv.FreshStart();
+            main = Ui.ShowMain();
+            long fid = Ui.CreateFamily(main, "王氏家谱");
+            long head = Db.Scalar("select member_id from welnotec_members where family_id=" + fid);
+            main.HighlightTreeNode("member", head.ToString());
+            return head;
+        }
+
+        private static List<T> Cards<T>(FormMain main, string panel) where T : Control
+        {
+            return TestEnv.Field<Panel>(main, panel).Controls.OfType<T>().ToList();
+        }
+
+        [Fact]
+        public void SpouseAddedEditedGivenAPhotoAndDeleted()
+        {
+            FormMain main;
+            long head = StartWithFamily(out main);
+            Ui.AddButton(main, "配偶");
+            FormEditSpouse f = Application.OpenForms.OfType<FormEditSpouse>().Last();
+            Ui.Set(f, "editSpouseNameTextBox", "李梅");
+            Ui.Press(f, "editSpouseOkBtn");
+            ucMember card = Cards<ucMember>(main, "spousePanel").Single();
+            long sid = Db.Scalar("select spouse_id from welnotec_member_spouse where member_id=" + head);
+            Assert.Equal(sid, card.MemberId);
+            Assert.Contains("李梅", Ui.Tree(main).SelectedNode.Text);
+
+            Ui.CardMenu(card, "编辑");
+            FormEditSpouse edit = Application.OpenForms.OfType<FormEditSpouse>().Last();
+            Ui.Set(edit, "editSpouseNameTextBox", "李兰");
+            Ui.Press(edit, "editSpouseOkBtn");
+            Assert.Equal("李兰", Db.Text("select given_name from welnotec_member_spouse where spouse_id=" + sid));
+            card = Cards<ucMember>(main, "spousePanel").Single();
+
+            Ui.CardMenu(card, "编辑图片");
+            Ui.AddImage(Color.Red);
+            Assert.Equal(1L, Db.Scalar("select count(*) from welnotec_member_content_catalogs where member_type=2 and member_id=" + head + " and ref_locale_key=" + sid));
+            Ui.CardMenu(Cards<ucMember>(main, "spousePanel").Single(), "删除");
+            Assert.Equal(0L, Db.Scalar("select count(*) from welnotec_member_spouse"));
+            Assert.Equal(0L, Db.Scalar("select count(*) from welnotec_member_content_catalogs"));
+            Assert.Empty(Cards<ucMember>(main, "spousePanel"));
+            main.Close();
+        }
+
+        [Fact]
+        public void FriendsAddedAndReordered()
+        {
+            FormMain main;
+            long head = StartWithFamily(out main);
+            foreach (string name in new[] { "张甲", "张乙" })
+            {
+                Ui.AddButton(main, "好友");
+                FormEditFriend f = Application.OpenForms.OfType<FormEditFriend>().Last();
+                Ui.Set(f, "editFriendNameTextBox", name);
+                Ui.Press(f, "editFriendOkBtn");
+            }
+            List<ucMember> cards = Cards<ucMember>(main, "friendsPanel");
+            Assert.Equal(2, cards.Count);
+            Ui.CardMenu(cards.First(c => c.Order == 2), "排序上移");
+            Assert.Equal("张乙", Db.Text("select given_name from welnotec_member_friends where editing_order=1 and member_id=" + head));
+            Assert.Equal(2, Cards<ucMember>(main, "friendsPanel").Count);
+            main.Close();
+        }
+
+        [Fact]
+        public void StoryAddedEditedOnceAndDeleted()
+        {
+            FormMain main;
+            long head = StartWithFamily(out main);
+            Ui.AddButton(main, "事记");
+            FormEditStory f = Application.OpenForms.OfType<FormEditStory>().Last();
+            Ui.Set(f, "editStoryTimeTextBox", "1950年");
+            Ui.Set(f, "editStoryIntroTextBox", "迁居济南");
+            Ui.Press(f, "editStoryOkBtn");
+            ucStory card = Cards<ucStory>(main, "storiesPanel").Single();
+            Assert.Contains("迁居济南", card.TextualContentData);
+
+            Ui.CardMenu(card, "编辑");
+            FormEditStory edit = Application.OpenForms.OfType<FormEditStory>().Last();
+            Ui.Set(edit, "editStoryIntroTextBox", "迁居青岛");
+            Assert.Single(Ui.Press(edit, "editStoryOkBtn"));
+            Assert.Equal("迁居青岛", Db.Text("select story_content from welnotec_member_stories where member_id=" + head));
+            Assert.Contains("迁居青岛", Cards<ucStory>(main, "storiesPanel").Single().TextualContentData);
+
+            Ui.CardMenu(Cards<ucStory>(main, "storiesPanel").Single(), "删除");
+            Assert.Equal(0L, Db.Scalar("select count(*) from welnotec_member_stories"));
+            Assert.Empty(Cards<ucStory>(main, "storiesPanel"));
+            main.Close();
+        }
+
+        [Fact]
+        public void ChildrenReorderedFromTheirCards()
+        {
+            FormMain main;
+            long head = StartWithFamily(out main);
+            long first = Ui.AddChild(main, head, "大");
+            long second = Ui.AddChild(main, head, "二");
+            main.HighlightTreeNode("member", head.ToString());
+            List<ucMember> cards = Cards<ucMember>(main, "childrenPanel");
+            Assert.Equal(new[] { first, second }, cards.OrderBy(c => c.Top).Select(c => c.MemberId));
+            Ui.CardMenu(cards.Single(c => c.MemberId == second), "排序上移");
+            Assert.Equal(new[] { second, first }, Cards<ucMember>(main, "childrenPanel").OrderBy(c => c.Top).Select(c => c.MemberId));
+            main.Close();
+        }
+
+        [Fact]
+        public void MemberPhotoAddedMadeDefaultCaptionedAndDeleted()
+        {
+            FormMain main;
+            long head = StartWithFamily(out main);
+            Ui.AddButton(main, "成员图片");
+            Ui.AddImage(Color.Blue);
+            ucPhoto card = Cards<ucPhoto>(main, "memberPhotosPanel").Single();
+            Assert.Equal(Color.Blue.ToArgb(), new Bitmap(card.PhotoData).GetPixel(1, 1).ToArgb());
+
+            Ui.CardMenu(card, "设为省缺图片");
+            card = Cards<ucPhoto>(main, "memberPhotosPanel").Single();
+            Assert.Equal(3, card.PhotoType);
+            Ui.CardMenu(card, "设为影集图片");
+            card = Cards<ucPhoto>(main, "memberPhotosPanel").Single();
+            Assert.Equal(2, card.PhotoType);
+
+            Ui.WithModal<FormPhotoDetail>(() => Ui.CardMenu(card, "查看图片"), d =>
+            {
+                TestEnv.Click(d, "photoDetailEditBtn");
+                TestEnv.Field<TextBox>(d, "photoDetailDescTextBox").Text = "全家福";
+                TestEnv.Click(d, "photoDetailEditBtn");
+                TestEnv.Click(d, "photoDetailCloseBtn");
+            });
+            card = Cards<ucPhoto>(main, "memberPhotosPanel").Single();
+            Assert.Equal("全家福", card.PhotoDescData);
+
+            Ui.CardMenu(card, "删除图片");
+            Assert.Equal(0L, Db.Scalar("select count(*) from welnotec_member_contents"));
+            Assert.Equal(0L, Db.Scalar("select count(*) from welnotec_member_content_catalogs where member_id=" + head));
+            Assert.Empty(Cards<ucPhoto>(main, "memberPhotosPanel"));
+            main.Close();
+        }
+
+        [Fact]
+        public void FamilyPhotoAddedAndDeleted()
+        {
+            FormMain main;
+            StartWithFamily(out main);
+            Ui.AddButton(main, "家谱图片");
+            Ui.AddImage(Color.Green);
+            ucPhoto card = Cards<ucPhoto>(main, "familyPhotosPanel").Single();
+            Assert.Equal(Color.Green.ToArgb(), new Bitmap(card.PhotoData).GetPixel(1, 1).ToArgb());
+            Ui.CardMenu(card, "删除图片");
+            Assert.Equal(0L, Db.Scalar("select count(*) from welnotec_family_contents"));
+            Assert.Equal(0L, Db.Scalar("select count(*) from welnotec_family_content_catalogs"));
+            Assert.Empty(Cards<ucPhoto>(main, "familyPhotosPanel"));
+            main.Close();
+        }
+
+        [Fact]
+        public void CelebrityListedAndHighlighted()
+        {
+            FormMain main;
+            long head = StartWithFamily(out main);
+            long son = Ui.AddChild(main, head, "大");
+            FormEditMember f = Ui.Open<FormEditMember>(main, "成员", "编辑成员");
+            TestEnv.Field<RadioButton>(f, "editMemberAllowCelebrityYesRadioBtn").Checked = true;
+            Ui.Press(f, "editMemberOkBtn");
+            main.HighlightTreeNode("member", head.ToString());
+            ucMember card = Cards<ucMember>(main, "celebritiesPanel").Single();
+            Assert.Equal(son, card.MemberId);
+            Ui.CardMenu(card, "世图定位");
+            Assert.Equal("member" + son, Ui.Tree(main).SelectedNode.Name);
+            main.Close();
+        }
+
+        [Fact]
+        public void SearchFindsMembersSpousesAndFriends()
+        {
+            FormMain main;
+            long head = StartWithFamily(out main);
+            long son = Ui.AddChild(main, head, "德明");
+            main.HighlightTreeNode("member", head.ToString());
+            Ui.AddButton(main, "好友");
+            FormEditFriend f = Application.OpenForms.OfType<FormEditFriend>().Last();
+            Ui.Set(f, "editFriendNameTextBox", "赵德");
+            Ui.Press(f, "editFriendOkBtn");
+            TestEnv.Field<TextBox>(main, "searchTextBox").Text = "德";
+            Ui.AddButton(main, "搜索");
+            List<ucMember> cards = Cards<ucMember>(main, "searchedPanel");
+            Assert.Equal(2, cards.Count);
+            Ui.CardMenu(cards.Single(c => c.MemberId == son), "世图定位");
+            Assert.Equal("member" + son, Ui.Tree(main).SelectedNode.Name);
+            main.Close();
+        }
+    }
+}

@@ -27,14 +27,14 @@ namespace PriroVo.Tests
         /// </summary>
         public static string UnderApp(string absolute)
         {
-            int depth = Misc.GetAppPathname().Split('/').Length - 1;
+            int depth = Path.GetDirectoryName(Application.ExecutablePath).Split('/').Length - 1;
             return string.Concat(Enumerable.Repeat("\\..", depth)) + absolute.Replace('/', '\\');
         }
 
         /// <summary>
         /// Points every path setting at a new temp folder and runs the program's start-up on it.
         /// </summary>
-        public static void FreshStart()
+        public static void FreshStart(string updateUrl = "http://127.0.0.1:9/PriroVoSetup.txt")
         {
             // The program keeps some settings in static instances, so every folder but the
             // database's stays the same for the whole run.
@@ -51,10 +51,26 @@ namespace PriroVo.Tests
             s.xmlFilePathname = UnderApp(Folder + "/xml/");
             s.tempFilePathname = UnderApp(Folder + "/temp/");
             s.cachePathname = UnderApp(Folder + "/cache/");
-            s.updateUrl = "http://127.0.0.1:9/PriroVoSetup.txt";
+            s.updateUrl = updateUrl;
+            s.lastUpdateTime = 0;
+            s.runningMode = "release";
+            s.userRegistrationInfo = "";
             s.databaseUpdated = 0;
             s.Save();
-            Collect(() => Program.Start());
+            Restart();
+        }
+
+        /// <summary>
+        /// Starts the program again, as a new process does: the classes that keep their settings
+        /// in static instances read them anew.
+        /// </summary>
+        public static List<string> Restart()
+        {
+            foreach (Type t in new[] { typeof(PriroVoUponStart), typeof(Misc) })
+            {
+                t.GetField("config", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, new Settings());
+            }
+            return Collect(() => Program.Start());
         }
 
         /// <summary>

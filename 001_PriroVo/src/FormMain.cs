@@ -181,7 +181,11 @@ namespace PriroVo
             {
                 HighlightTreeNode(type, id.ToString());
             }
-            RefreshLists();
+            // Clearing the tree drops the selection; a node selected again has filled the lists.
+            if (familyTreeView.SelectedNode == null)
+            {
+                RefreshLists();
+            }
         }
 
         private void AddMemberNode(TreeNodeCollection nodes, long fid, DataRow r, WelnotecMembers members, WelnotecMemberSpouse spouses)
@@ -251,44 +255,39 @@ namespace PriroVo
 
         private void addSpouseBtn_Click(object sender, EventArgs e)
         {
-            if (SelectedMemberId() == 0)
+            if (SelectedMemberId() != 0 && !LimitReached(spousePanel, "ucMember", config.allowedSpouseNumberPerMember, "配偶"))
             {
-                return;
+                OpenForm(new FormEditSpouse("add", SelectedMemberId(), 0));
             }
-            if (PriroVoUtils.findControlCountInContainer(spousePanel, "ucMember") == config.allowedSpouseNumberPerMember)
-            {
-                MessageBox.Show("对不起，每个成员的配偶限额是 " + config.allowedSpouseNumberPerMember + " 个。");
-                return;
-            }
-            OpenForm(new FormEditSpouse("add", SelectedMemberId(), 0));
         }
 
         private void addFriendBtn_Click(object sender, EventArgs e)
         {
-            if (SelectedMemberId() == 0)
+            if (SelectedMemberId() != 0 && !LimitReached(friendsPanel, "ucMember", config.allowedFriendNumberPerMember, "好友"))
             {
-                return;
+                OpenForm(new FormEditFriend("add", SelectedMemberId(), 0), new ValueUpdatedHandler(listUpdateEventHandler));
             }
-            if (PriroVoUtils.findControlCountInContainer(friendsPanel, "ucMember") == config.allowedFriendNumberPerMember)
-            {
-                MessageBox.Show("对不起，每个成员的好友限额是 " + config.allowedFriendNumberPerMember + " 个。");
-                return;
-            }
-            OpenForm(new FormEditFriend("add", SelectedMemberId(), 0), new ValueUpdatedHandler(listUpdateEventHandler));
         }
 
         private void addStoryBtn_Click(object sender, EventArgs e)
         {
-            if (SelectedMemberId() == 0)
+            if (SelectedMemberId() != 0 && !LimitReached(storiesPanel, "ucStory", config.allowedStoryNumberPerMember, "事记"))
             {
-                return;
+                OpenForm(new FormEditStory("add", SelectedMemberId(), 0), new ValueUpdatedHandler(listUpdateEventHandler));
             }
-            if (PriroVoUtils.findControlCountInContainer(storiesPanel, "ucStory") == config.allowedStoryNumberPerMember)
+        }
+
+        /// <summary>
+        /// The cards' own limit check: tells the user when a list already holds its allowed number.
+        /// </summary>
+        private static bool LimitReached(Panel panel, string card, int limit, string what)
+        {
+            if (PriroVoUtils.findControlCountInContainer(panel, card) != limit)
             {
-                MessageBox.Show("对不起，每个成员的事记限额是 " + config.allowedStoryNumberPerMember + " 个。");
-                return;
+                return false;
             }
-            OpenForm(new FormEditStory("add", SelectedMemberId(), 0), new ValueUpdatedHandler(listUpdateEventHandler));
+            MessageBox.Show("对不起，每个成员的" + what + "限额是 " + limit + " 个。");
+            return true;
         }
 
         private void addMemberPhotoBtn_Click(object sender, EventArgs e)

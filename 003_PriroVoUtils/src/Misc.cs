@@ -286,8 +286,7 @@ namespace PriroVo.Utils
 
         public static string GetLegitimatePathname(string pathname)
         {
-            string appPathname = Application.ExecutablePath;
-            appPathname = appPathname.Substring(0, appPathname.LastIndexOfAny(new char[] { '\\', '/' }));
+            string appPathname = GetAppPathname();
 
             // A drive-absolute path such as "D:\logs\a.log" is kept as it is. Every other form is
             // placed under the executable's folder: ".\logs\a.log", "\logs\a.log" and "logs\a.log"

@@ -27,9 +27,9 @@ namespace PriroVo.Tests
             long son = Ui.AddChild(main, head, "大");
             long grandson = Ui.AddChild(main, son, "孙");
             main.HighlightTreeNode("member", head.ToString());
-            AddPerson(main, "好友", "张友");
+            Ui.AddPerson(main, "好友", "张友");
             main.HighlightTreeNode("member", son.ToString());
-            AddPerson(main, "配偶", "李梅");
+            Ui.AddPerson(main, "配偶", "李梅");
             Ui.AddButton(main, "事记");
             FormEditStory story = Application.OpenForms.OfType<FormEditStory>().Last();
             Ui.Set(story, "editStoryTimeTextBox", "1950年");
@@ -38,19 +38,10 @@ namespace PriroVo.Tests
             Ui.AddButton(main, "成员图片");
             Ui.AddImage(Color.Blue);
             main.HighlightTreeNode("member", grandson.ToString());
-            AddPerson(main, "配偶", "赵兰");
+            Ui.AddPerson(main, "配偶", "赵兰");
             Ui.CardMenu(TestEnv.Field<Panel>(main, "spousePanel").Controls[0], "编辑图片");
             Ui.AddImage(Color.Red);
             return fid;
-        }
-
-        private static void AddPerson(FormMain main, string tab, string name)
-        {
-            Ui.AddButton(main, tab);
-            Form f = Application.OpenForms.Cast<Form>().Last();
-            string kind = tab == "配偶" ? "Spouse" : "Friend";
-            Ui.Set(f, "edit" + kind + "NameTextBox", name);
-            Ui.Press(f, "edit" + kind + "OkBtn");
         }
 
         /// <summary>Everything of a family that must survive a round trip, by names instead of ids.</summary>

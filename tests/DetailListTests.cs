@@ -33,10 +33,7 @@ namespace PriroVo.Tests
         {
             FormMain main;
             long head = StartWithFamily(out main);
-            Ui.AddButton(main, "配偶");
-            FormEditSpouse f = Application.OpenForms.OfType<FormEditSpouse>().Last();
-            Ui.Set(f, "editSpouseNameTextBox", "李梅");
-            Ui.Press(f, "editSpouseOkBtn");
+            Ui.AddPerson(main, "配偶", "李梅");
             ucMember card = Cards<ucMember>(main, "spousePanel").Single();
             long sid = Db.Scalar("select spouse_id from welnotec_member_spouse where member_id=" + head);
             Assert.Equal(sid, card.MemberId);
@@ -64,13 +61,8 @@ namespace PriroVo.Tests
         {
             FormMain main;
             long head = StartWithFamily(out main);
-            foreach (string name in new[] { "张甲", "张乙" })
-            {
-                Ui.AddButton(main, "好友");
-                FormEditFriend f = Application.OpenForms.OfType<FormEditFriend>().Last();
-                Ui.Set(f, "editFriendNameTextBox", name);
-                Ui.Press(f, "editFriendOkBtn");
-            }
+            Ui.AddPerson(main, "好友", "张甲");
+            Ui.AddPerson(main, "好友", "张乙");
             List<ucMember> cards = Cards<ucMember>(main, "friendsPanel");
             Assert.Equal(2, cards.Count);
             Ui.CardMenu(cards.First(c => c.Order == 2), "排序上移");
@@ -194,10 +186,7 @@ namespace PriroVo.Tests
             long head = StartWithFamily(out main);
             long son = Ui.AddChild(main, head, "德明");
             main.HighlightTreeNode("member", head.ToString());
-            Ui.AddButton(main, "好友");
-            FormEditFriend f = Application.OpenForms.OfType<FormEditFriend>().Last();
-            Ui.Set(f, "editFriendNameTextBox", "赵德");
-            Ui.Press(f, "editFriendOkBtn");
+            Ui.AddPerson(main, "好友", "赵德");
             TestEnv.Field<TextBox>(main, "searchTextBox").Text = "德";
             Ui.AddButton(main, "搜索");
             List<ucMember> cards = Cards<ucMember>(main, "searchedPanel");

@@ -200,6 +200,16 @@ namespace PriroVo.Tests
             return TestEnv.Collect(() => page.Controls.OfType<Button>().Single().PerformClick());
         }
 
+        /// <summary>Adds a spouse ("配偶") or a friend ("好友") of the selected member by its tab's button and form.</summary>
+        public static void AddPerson(FormMain main, string tab, string name)
+        {
+            AddButton(main, tab);
+            Form f = Application.OpenForms.Cast<Form>().Last();
+            string kind = tab == "配偶" ? "Spouse" : "Friend";
+            Set(f, "edit" + kind + "NameTextBox", name);
+            Press(f, "edit" + kind + "OkBtn");
+        }
+
         /// <summary>Right-clicks the control of a card that owns its context menu, and clicks an item.</summary>
         public static List<string> CardMenu(Control card, string item)
         {

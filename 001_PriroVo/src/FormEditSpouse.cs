@@ -401,18 +401,18 @@ namespace PriroVo
 				}
 			}
 
-			// Closes the form through the cancel handler. That handler disposes the Parent of the
+			// Closes the form through the cancel handler. That handler closes the Parent of the
 			// sending button, which for the OK button is the form itself.
 			editSpouseCancelBtn_Click( sender, new EventArgs() );
 		}
 
 		private void editSpouseCancelBtn_Click( object sender, EventArgs e )
 		{
-			// Requires sender to be a Button placed directly on the form. A button inside a group
-			// box would dispose only that group box.
+			// Requires sender to be a Button placed directly on the form. Closing ends a modal
+			// loop and frees a modeless form.
 			Button btn = (Button)sender;
 			Control j1 = btn.Parent;
-			j1.Dispose();
+			((Form)j1).Close();
 		}
 		#endregion
 

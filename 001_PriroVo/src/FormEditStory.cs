@@ -155,7 +155,7 @@ namespace PriroVo
 		{
 			Button btn = (Button) sender;
 			Control parent = btn.Parent;
-			parent.Dispose();
+			((Form)parent).Close();
 		}
 		//
 		//  Event code: OK to modify my/this member value.

@@ -92,7 +92,7 @@ namespace PriroVo {
     private void photoDetailCloseBtn_Click(object sender, EventArgs e) {
       Button btn = (Button)sender;
       Control parentWindow = btn.Parent;
-      parentWindow.Dispose();
+      ((Form)parentWindow).Close();
     }
 
     protected override void Dispose(bool disposing) {

@@ -381,18 +381,18 @@ namespace PriroVo
                 }
             }
 
-            // Passing the OK button as sender makes the cancel handler dispose the form both
+            // Passing the OK button as sender makes the cancel handler close the form both
             // buttons sit on.
             editFriendCancelBtn_Click(sender, new EventArgs());
         }
 
         private void editFriendCancelBtn_Click(object sender, EventArgs e)
         {
-            // Disposes the sender's parent, which is the form only because both buttons are added
+            // Closes the sender's parent, which is the form only because both buttons are added
             // straight to the form's Controls.
             Button btn = (Button)sender;
             Control c = btn.Parent;
-            c.Dispose();
+            ((Form)c).Close();
         }
 
         public event ValueUpdatedHandler ValueUpdatedEvent;

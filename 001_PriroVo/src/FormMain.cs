@@ -153,10 +153,18 @@ namespace PriroVo
             }
             else
             {
-                // Node names are "family" or "member" followed by the id.
-                TreeNode selected = familyTreeView.SelectedNode;
-                LoadTree(selected == null ? "family" : selected.Name.Substring(0, 6), selected == null ? 0 : long.Parse(selected.Name.Substring(6)));
+                ReloadTree();
             }
+        }
+
+        /// <summary>
+        /// Reloads the tree, the node that was selected staying selected.
+        /// </summary>
+        public void ReloadTree()
+        {
+            // Node names are "family" or "member" followed by the id.
+            TreeNode selected = familyTreeView.SelectedNode;
+            LoadTree(selected == null ? "family" : selected.Name.Substring(0, 6), selected == null ? 0 : long.Parse(selected.Name.Substring(6)));
         }
 
         private void LoadTree(string type, long id)

@@ -212,6 +212,8 @@ namespace PriroVo
             // dad is read first because this card is itself a child of Parent. If the dispose call
             // removes it, this.Parent becomes null.
             Control dad = this.Parent;
+            // Read before the dispose too; the main window's tree shows spouses and the children's order.
+            FormMain fmMain = this.TopLevelControl as FormMain;
             PriroVoUtils.disposeChildrenControls(this.Parent);
 
             // FS4xx: added
@@ -241,6 +243,10 @@ namespace PriroVo
 
             // groupType inherited from top-level control ...
             PriroVoUtils.PlaceUcMembers(groupType, familyId, objectId, dt, dad);
+            if (fmMain != null && (groupType.Contains("spouse") || groupType.Contains("children")))
+            {
+                fmMain.ReloadTree();
+            }
         }
 
         private void moveDownMenuItem_Click(object sender, EventArgs e)

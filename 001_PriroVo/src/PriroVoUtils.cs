@@ -496,9 +496,6 @@ namespace PriroVo
               
                 //指定缩放尺寸
                 Size szNeed = GenerateImageDimensions(img.Width, img.Height, pb.Width, pb.Height);
-                //像素转换
-                Graphics g = Graphics.FromImage(img);
-                g.InterpolationMode = System.Drawing.Drawing2D.InterpolationMode.HighQualityBicubic;
                 //顺序不能乱
                 pb.Image = null;        //清图
                 pb.SizeMode = PictureBoxSizeMode.CenterImage;

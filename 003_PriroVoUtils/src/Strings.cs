@@ -307,6 +307,7 @@ namespace PriroVo.Utils
 		public static bool IsValidTimestamp(string s)
 		{
 			s = Regex.Replace(s, @"－", "-");
+			s = Regex.Replace(s, @"０", "0");
 			s = Regex.Replace(s, @"１", "1");
 			s = Regex.Replace(s, @"２", "2");
 			s = Regex.Replace(s, @"３", "3");

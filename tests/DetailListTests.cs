@@ -38,12 +38,15 @@ namespace PriroVo.Tests
             long sid = Db.Scalar("select spouse_id from welnotec_member_spouse where member_id=" + head);
             Assert.Equal(sid, card.MemberId);
             Assert.Contains("李梅", Ui.Tree(main).SelectedNode.Text);
+            Ui.WithModal<FormEditSpouse>(() => Ui.CardMenu(card, "详细"), d => TestEnv.Click(d, "editSpouseCancelBtn"));
+            Assert.True(Ui.Responds(main));
 
             Ui.CardMenu(card, "编辑");
             FormEditSpouse edit = Application.OpenForms.OfType<FormEditSpouse>().Last();
             Ui.Set(edit, "editSpouseNameTextBox", "李兰");
             Ui.Press(edit, "editSpouseOkBtn");
             Assert.Equal("李兰", Db.Text("select given_name from welnotec_member_spouse where spouse_id=" + sid));
+            Assert.Contains("李兰", Ui.Tree(main).SelectedNode.Text);
             card = Cards<ucMember>(main, "spousePanel").Single();
 
             Ui.CardMenu(card, "编辑图片");
@@ -109,6 +112,9 @@ namespace PriroVo.Tests
             Assert.Equal(new[] { first, second }, cards.OrderBy(c => c.Top).Select(c => c.MemberId));
             Ui.CardMenu(cards.Single(c => c.MemberId == second), "排序上移");
             Assert.Equal(new[] { second, first }, Cards<ucMember>(main, "childrenPanel").OrderBy(c => c.Top).Select(c => c.MemberId));
+            TreeNode node = Ui.Tree(main).SelectedNode;
+            Assert.Equal("member" + head, node.Name);
+            Assert.Equal(new[] { "member" + second, "member" + first }, node.Nodes.Cast<TreeNode>().Select(n => n.Name));
             main.Close();
         }
 
@@ -138,6 +144,7 @@ namespace PriroVo.Tests
             });
             card = Cards<ucPhoto>(main, "memberPhotosPanel").Single();
             Assert.Equal("全家福", card.PhotoDescData);
+            Assert.True(Ui.Responds(main));
 
             Ui.CardMenu(card, "删除图片");
             Assert.Equal(0L, Db.Scalar("select count(*) from welnotec_member_contents"));
@@ -147,14 +154,15 @@ namespace PriroVo.Tests
         }
 
         [Fact]
-        public void FamilyPhotoAddedAndDeleted()
+        public void FamilyGifPhotoAddedShownAndDeleted()
         {
             FormMain main;
             StartWithFamily(out main);
             Ui.AddButton(main, "家谱图片");
-            Ui.AddImage(Color.Green);
+            Assert.Equal(new[] { "恭贺您！您为家谱添加图片的操作已经成功完成。" }, Ui.AddImage(Color.Black, System.Drawing.Imaging.ImageFormat.Gif));
             ucPhoto card = Cards<ucPhoto>(main, "familyPhotosPanel").Single();
-            Assert.Equal(Color.Green.ToArgb(), new Bitmap(card.PhotoData).GetPixel(1, 1).ToArgb());
+            Assert.Equal(Color.Black.ToArgb(), new Bitmap(card.PhotoData).GetPixel(1, 1).ToArgb());
+            Assert.NotNull(card.Controls.OfType<PictureBox>().Single().Image);
             Ui.CardMenu(card, "删除图片");
             Assert.Equal(0L, Db.Scalar("select count(*) from welnotec_family_contents"));
             Assert.Equal(0L, Db.Scalar("select count(*) from welnotec_family_content_catalogs"));

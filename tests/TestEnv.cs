@@ -225,8 +225,8 @@ namespace PriroVo.Tests
             });
         }
 
-        /// <summary>Fills the open DialogAddImage with a new picture of one colour and presses OK.</summary>
-        public static List<string> AddImage(Color color)
+        /// <summary>Fills the open DialogAddImage with a new picture of one colour (PNG unless told) and presses OK.</summary>
+        public static List<string> AddImage(Color color, System.Drawing.Imaging.ImageFormat format = null)
         {
             DialogAddImage d = Application.OpenForms.OfType<DialogAddImage>().Last();
             string file = Path.Combine(TestEnv.Folder, Guid.NewGuid().ToString("N") + ".png");
@@ -236,7 +236,7 @@ namespace PriroVo.Tests
                 {
                     g.Clear(color);
                 }
-                b.Save(file, System.Drawing.Imaging.ImageFormat.Png);
+                b.Save(file, format ?? System.Drawing.Imaging.ImageFormat.Png);
             }
             TestEnv.Field<TextBox>(d, "addImageFileNameTextBox").Text = file;
             return TestEnv.Collect(() => TestEnv.Click(d, "addImageOkBtn"));
@@ -265,6 +265,14 @@ namespace PriroVo.Tests
             {
                 timer.Dispose();
             }
+        }
+
+        /// <summary>Whether the main window takes input: Mono disables its window while a modal form runs.</summary>
+        public static bool Responds(FormMain main)
+        {
+            Type hwnd = typeof(Form).Assembly.GetType("System.Windows.Forms.Hwnd");
+            object h = hwnd.GetMethod("ObjectFromHandle").Invoke(null, new object[] { main.Handle });
+            return (bool)hwnd.GetProperty("Enabled").GetValue(h);
         }
 
         /// <summary>Creates a family through FormEditFamily and returns its id.</summary>

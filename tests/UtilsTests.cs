@@ -89,6 +89,7 @@ namespace PriroVo.Tests
         {
             Assert.True(Strings.IsValidTimestamp("1950年3月5日"));
             Assert.True(Strings.IsValidTimestamp("１９８８－３－５"));
+            Assert.True(Strings.IsValidTimestamp("１９２０年"));
             Assert.False(Strings.IsValidTimestamp("三月"));
             Assert.True(Strings.IsValidEmailAddress(" a_b@x-y.com "));
             Assert.False(Strings.IsValidEmailAddress("A@b.com"));

@@ -114,6 +114,7 @@ namespace PriroVo.Tests
             Assert.Equal(new[] { second, first }, Cards<ucMember>(main, "childrenPanel").OrderBy(c => c.Top).Select(c => c.MemberId));
             TreeNode node = Ui.Tree(main).SelectedNode;
             Assert.Equal("member" + head, node.Name);
+            Assert.True(node.IsExpanded);
             Assert.Equal(new[] { "member" + second, "member" + first }, node.Nodes.Cast<TreeNode>().Select(n => n.Name));
             main.Close();
         }

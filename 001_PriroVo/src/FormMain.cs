@@ -158,13 +158,18 @@ namespace PriroVo
         }
 
         /// <summary>
-        /// Reloads the tree, the node that was selected staying selected.
+        /// Reloads the tree, the node that was selected staying selected and open, so that its
+        /// spouses and children show as they are now.
         /// </summary>
         public void ReloadTree()
         {
             // Node names are "family" or "member" followed by the id.
             TreeNode selected = familyTreeView.SelectedNode;
             LoadTree(selected == null ? "family" : selected.Name.Substring(0, 6), selected == null ? 0 : long.Parse(selected.Name.Substring(6)));
+            if (familyTreeView.SelectedNode != null)
+            {
+                familyTreeView.SelectedNode.Expand();
+            }
         }
 
         private void LoadTree(string type, long id)

@@ -229,14 +229,15 @@ namespace PriroVo.Tests
         public static List<string> AddImage(Color color, System.Drawing.Imaging.ImageFormat format = null)
         {
             DialogAddImage d = Application.OpenForms.OfType<DialogAddImage>().Last();
-            string file = Path.Combine(TestEnv.Folder, Guid.NewGuid().ToString("N") + ".png");
+            format = format ?? System.Drawing.Imaging.ImageFormat.Png;
+            string file = Path.Combine(TestEnv.Folder, Guid.NewGuid().ToString("N") + "." + format.ToString().ToLower());
             using (Bitmap b = new Bitmap(8, 8))
             {
                 using (Graphics g = Graphics.FromImage(b))
                 {
                     g.Clear(color);
                 }
-                b.Save(file, format ?? System.Drawing.Imaging.ImageFormat.Png);
+                b.Save(file, format);
             }
             TestEnv.Field<TextBox>(d, "addImageFileNameTextBox").Text = file;
             return TestEnv.Collect(() => TestEnv.Click(d, "addImageOkBtn"));

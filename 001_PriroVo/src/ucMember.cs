@@ -212,8 +212,14 @@ namespace PriroVo
             // dad is read first because this card is itself a child of Parent. If the dispose call
             // removes it, this.Parent becomes null.
             Control dad = this.Parent;
-            // Read before the dispose too; the main window's tree shows spouses and the children's order.
+            // The main window's tree shows spouses and the children's order, and its reload fills
+            // every list again, this one included.
             FormMain fmMain = this.TopLevelControl as FormMain;
+            if (fmMain != null && (groupType.Contains("spouse") || groupType.Contains("children")))
+            {
+                fmMain.ReloadTree();
+                return;
+            }
             PriroVoUtils.disposeChildrenControls(this.Parent);
 
             // FS4xx: added
@@ -243,10 +249,6 @@ namespace PriroVo
 
             // groupType inherited from top-level control ...
             PriroVoUtils.PlaceUcMembers(groupType, familyId, objectId, dt, dad);
-            if (fmMain != null && (groupType.Contains("spouse") || groupType.Contains("children")))
-            {
-                fmMain.ReloadTree();
-            }
         }
 
         private void moveDownMenuItem_Click(object sender, EventArgs e)

@@ -10,8 +10,8 @@ using PriroVo.Utils;
 
 namespace PriroVo {
   /// <summary>
-  /// Borderless, fixed 580x560, topmost window that shows one photo and its caption, and lets the
-  /// user edit and save the caption.
+  /// Borderless, 580x560 (scaled with the font), topmost window that shows one photo and its
+  /// caption, and lets the user edit and save the caption.
   /// </summary>
   public class FormPhotoDetail : Form {
     Settings config = new Settings();
@@ -176,8 +176,6 @@ namespace PriroVo {
       this.Controls.Add(photoDetailCloseBtn);
       this.FormBorderStyle = FormBorderStyle.None;
       this.Icon = (Icon)resources.GetObject("$this.Icon");
-      this.MaximumSize = new Size(580, 560);
-      this.MinimumSize = new Size(580, 560);
       this.Name = "FormPhotoDetail";
       this.StartPosition = FormStartPosition.CenterScreen;
       this.Text = "FormPhotoDetail";

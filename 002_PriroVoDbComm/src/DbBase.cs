@@ -134,23 +134,31 @@ namespace PriroVo.DbComm
         protected void StartTransaction()
         {
             // Every transaction begins at Serializable. CreateCommand attaches m_tran to each
-            // later command until it is replaced.
+            // later command until the transaction ends.
             m_tran = (XTransaction)m_conn.BeginTransaction(IsolationLevel.Serializable);
         }
 
+        // An ended transaction is dropped, so the commands after it run without one.
         protected void StopTransaction()
         {
             this.m_tran.Commit();
+            this.m_tran = null;
         }
 
         protected void Commit()
         {
             this.m_tran.Commit();
+            this.m_tran = null;
         }
 
+        // After a commit there is nothing left to roll back.
         protected void Rollback()
         {
-            this.m_tran.Rollback();
+            if (this.m_tran != null)
+            {
+                this.m_tran.Rollback();
+                this.m_tran = null;
+            }
         }
 
         #endregion
@@ -313,6 +321,7 @@ namespace PriroVo.DbComm
             // any statement whose text contains "insert" has its result replaced.
             if (cmdText.ToLower().Contains("insert"))
             {
+                cmd.Dispose();
                 cmd = this.CreateCommand("SELECT last_insert_rowid()");
                 obj = cmd.ExecuteScalar();
             }
@@ -455,6 +464,8 @@ namespace PriroVo.DbComm
             }
             catch (Exception ex)
             {
+                rdr.Close();
+                this.DisposeCommand();
                 MessageBox.Show(ex.InnerException != null ? ex.InnerException.Message : ex.Message);
                 // The error is shown to the user and then rethrown, so no half-built object is
                 // returned.

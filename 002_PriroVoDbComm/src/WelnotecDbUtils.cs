@@ -37,7 +37,7 @@ namespace PriroVo.DbComm
 				}
 				else if(type.Contains("datetime"))
 				{
-					if(value == null)
+					if(value == null || value == DBNull.Value)
 					{
 						return null;
 					}
@@ -66,12 +66,10 @@ namespace PriroVo.DbComm
 					return value;
 				}
 			}
-			catch(Exception ex)
+			catch(Exception)
 			{
-				// Any conversion failure returns the exception message as the value instead of
-				// throwing, so callers receive a string where they may expect a date, bytes or
-				// null.
-				return ex.Message;
+				// A conversion failure goes on to the caller, never in place of the value.
+				throw;
 			}
 		}
 
@@ -95,10 +93,9 @@ namespace PriroVo.DbComm
 				}
 				else if(type.Contains("datetime"))
 				{
-					if(value == null)
+					if(value == null || value == DBNull.Value)
 					{
-						// A null datetime is stored as DBNull rather than an empty string; DBNull
-						// itself is not caught here and goes through the string cast below.
+						// A null datetime is stored as DBNull rather than an empty string.
 						return DBNull.Value;
 					}
 					else if(value.GetType().ToString()=="System.DateTime")
@@ -124,11 +121,10 @@ namespace PriroVo.DbComm
 					return value;
 				}
 			}
-			catch(Exception ex)
+			catch(Exception)
 			{
-				// Any conversion failure returns the exception message as the value instead of
-				// throwing, so a failed conversion can be written into the column as text.
-				return ex.Message;
+				// A conversion failure goes on to the caller, so nothing is written in its place.
+				throw;
 			}
 		}
 
@@ -171,18 +167,22 @@ namespace PriroVo.DbComm
 				}
 
 				//Read the main Database Table Creation SQL, then create the database tables;
-				string file = Misc.GetLegitimatePathname(s.tableCreationScriptPathname);
-				if(!File.Exists(file))
-				{
-					throw new Exception("对不起，文件" + file + "不存在。");
-				}
 				// The script setting may hold several script paths separated by ';'; each file is
-				// run in list order, so tables that others depend on must come first in the list.
-				string[] ys = file.Split(';');
+				// checked and run in list order, so tables that others depend on must come first.
+				string[] ys = s.tableCreationScriptPathname.Split(';');
 				foreach(string y in ys)
 				{
-					FileInfo f = new FileInfo(y);
-					string sql1 = f.OpenText().ReadToEnd();
+					string file = Misc.GetLegitimatePathname(y);
+					if(!File.Exists(file))
+					{
+						throw new Exception("对不起，文件" + file + "不存在。");
+					}
+					FileInfo f = new FileInfo(file);
+					string sql1;
+					using(StreamReader reader = f.OpenText())
+					{
+						sql1 = reader.ReadToEnd();
+					}
 					db.ExecuteNonQuery(sql1);
 				}
 			}

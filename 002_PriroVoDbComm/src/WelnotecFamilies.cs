@@ -303,10 +303,10 @@ namespace PriroVo.DbComm
             }
             catch (Exception)
             {
-                // Any failing step undoes all earlier deletions; the caller sees 0 without any
-                // message.
+                // Any failing step undoes all earlier deletions (a rollback after the commit does
+                // nothing), and the error goes on to the caller.
                 Rollback();
-                return 0;
+                throw;
             }
         }
 

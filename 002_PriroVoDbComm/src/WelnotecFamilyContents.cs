@@ -28,7 +28,7 @@ namespace PriroVo.DbComm
             // The catalog ID is concatenated as a number. Only the photo bytes go in as a
             // parameter.
             String sql = "insert into " + tableName + "(family_content_cata_id, data_type, content_attr_type, content_data) values (" +
-                fccId + ", 2, " + dataType + ", @content_data)";
+                fccId + ", " + dataType + ", 2, @content_data)";
             // The bytes are turned into UTF-8 text because the parameter is declared as
             // DbType.String.
             SQLiteParameter param = new SQLiteParameter("@content_data", DbType.String);
@@ -109,12 +109,16 @@ namespace PriroVo.DbComm
             }
             catch (Exception e)
             {
-                // In container mode the exception is swallowed with no message and no rethrow, so
-                // the outer transaction goes on.
+                // In container mode the exception goes on to the caller, whose transaction can then
+                // roll back.
                 if (!containerTransactional)
                 {
                     Rollback();
                     MessageBox.Show("对不起，您删除家谱图片的操作未能成功完成。\r\n\r\n(" + Strings.RemoveLinefeeds(e.Message) + ")");
+                }
+                else
+                {
+                    throw;
                 }
             }
         }

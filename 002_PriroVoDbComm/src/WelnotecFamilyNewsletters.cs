@@ -24,14 +24,13 @@ namespace PriroVo.DbComm
         {
             try
             {
-                // Errors are swallowed and reported as 0 deleted rows, so DeleteFamily still
-                // proceeds and commits.
+                // Errors go on to the caller, so DeleteFamily rolls back instead of committing.
                 int rows = Delete("where family_id = " + familyId);
                 return rows;
             }
             catch (Exception)
             {
-                return 0;
+                throw;
             }
         }
 

@@ -105,7 +105,7 @@ namespace PriroVo.DbComm
 
         /// <summary>
         /// With containerTransactional true the caller owns the transaction, and an exception here
-        /// is swallowed without rollback, so the caller is not told of the failure.
+        /// goes on to it without a rollback.
         /// </summary>
         public void DeleteContents(long memberId, int memberType = 1, long sfId = 0, bool containerTransactional = true)
         {
@@ -151,8 +151,8 @@ namespace PriroVo.DbComm
                 if (!containerTransactional)
                 {
                     Rollback();
-                    throw e;
                 }
+                throw e;
             }
         }
 

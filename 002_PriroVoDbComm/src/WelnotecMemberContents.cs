@@ -28,7 +28,7 @@ namespace PriroVo.DbComm
             // The ID is concatenated into the SQL as a number. Only the photo bytes travel as a
             // bound parameter.
             String sql = "insert into " + tableName + "(member_content_cata_id, data_type, content_attr_type, content_data) values (" +
-                mccId + ", 2, " + dataType + ", @content_data)";
+                mccId + ", " + dataType + ", 2, @content_data)";
             // The bytes are sent as UTF-8 text because the parameter is declared as DbType.String.
             SQLiteParameter param = new SQLiteParameter("@content_data", DbType.String);
             param.Value = System.Text.Encoding.UTF8.GetString(photo);
@@ -105,8 +105,8 @@ namespace PriroVo.DbComm
                 {
                     Commit();
                 }
-                // The success message shows in both modes. A failure is reported but not rethrown,
-                // so an outer caller continues.
+                // The success message shows in both modes. A failure is reported, and inside a
+                // caller's transaction it is rethrown so that the caller can roll back.
                 MessageBox.Show("恭贺您！您删除成员图片的操作已经成功完成。");
             }
             catch (Exception e)
@@ -116,6 +116,10 @@ namespace PriroVo.DbComm
                     Rollback();
                 }
                 MessageBox.Show("对不起，您删除成员图片的操作未能成功完成。\r\n\r\n(" + Strings.RemoveLinefeeds(e.Message) + ")");
+                if (containerTransactional)
+                {
+                    throw;
+                }
             }
         }
 

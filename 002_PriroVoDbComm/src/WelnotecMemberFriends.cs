@@ -104,8 +104,7 @@ namespace PriroVo.DbComm
                     Rollback();
                     System.Windows.Forms.MessageBox.Show("对不起，您删除好友的操作未能成功完成。\r\n\r\n(" + e.Message.RemoveLinefeeds() + ")");
                 }
-                // Unlike DeleteContents, this rethrows in both modes, so an enclosing transaction
-                // sees the failure.
+                // This rethrows in both modes, so an enclosing transaction sees the failure.
                 throw e;
             }
         }
@@ -133,28 +132,24 @@ namespace PriroVo.DbComm
             }
             catch (Exception e)
             {
-                // With containerTransactional false the error is rolled back but not rethrown;
-                // with true it is rethrown without rollback.
+                // With containerTransactional false the error is rolled back first; in both modes
+                // it is rethrown.
                 if (!containerTransactional)
                 {
                     Rollback();
                 }
-                else
-                {
-                    throw e;
-                }
+                throw e;
             }
         }
 
         public DataTable SearchFriendsByKeywords(long familyId, string wordString)
         {
             string[] fields = new string[] { "given_name", "old_name", "nickname" };
-            // ", " is collapsed first so "a, b" does not yield an empty word between the comma and
-            // the space. Other runs of delimiters still give empty words, which match "%%",
-            // meaning every row.
+            // ", " is collapsed first, and runs of delimiters give no empty words, which would
+            // match "%%", meaning every row.
             wordString = wordString.Replace(", ", ",");
             char[] delimiters = new[] { ',', ' ', '，' };
-            string[] words = wordString.Split(delimiters);
+            string[] words = wordString.Split(delimiters, StringSplitOptions.RemoveEmptyEntries);
             string cdtString = string.Empty;
             // Each word gets one parameter per field; for example, 2 words and 3 fields give 6
             // parameters, named like given_name0 through nickname5.
@@ -171,8 +166,8 @@ namespace PriroVo.DbComm
                     initIndex++;
                 }
             }
-            // Removes the trailing " or ". Split always returns at least one word, so the string
-            // is never empty here.
+            // Removes the trailing " or ". The caller passes at least one word, so the string is
+            // never empty here.
             cdtString = cdtString.Substring(0, cdtString.Length - 4);
 
             string sql = "select m.member_id, m.surname||m.given_name as member_name, m.level, m.shihao, mf.given_name as sf_name, '3' as member_type, mf.gender, mf.birthday, mf.birthday_calendar, mf.deathday, mf.deathday_calendar from " +

@@ -220,12 +220,9 @@ namespace PriroVo.DbComm
                 {
                     Rollback();
                 }
-                else
-                {
-                    // The exception is rethrown only when the caller owns the transaction.
-                    // Otherwise the rollback is silent, with no message.
-                    throw e;
-                }
+                // The exception is rethrown in both modes, after the rollback when this method
+                // owns the transaction.
+                throw e;
             }
         }
 
@@ -265,12 +262,11 @@ namespace PriroVo.DbComm
         public DataTable SearchSpouseByKeywords(Int64 familyId, String wordString)
         {
             String[] _fields = new string[] { "given_name", "old_name", "nickname" };
-            // A comma followed by a space is first reduced to a comma, so it does not create an
-            // extra empty word. Splitting on an ASCII comma, a space or a full-width comma can
-            // still give empty words. An empty word becomes "%%" and matches every row.
+            // A comma followed by a space is first reduced to a comma. Splitting on an ASCII comma,
+            // a space or a full-width comma drops empty words, whose "%%" would match every row.
             wordString = wordString.Replace(", ", ",");
             char[] _splitChars = new char[] { ',', ' ', '，' };
-            String[] _words = wordString.Split(_splitChars); // 分割后可能含有空字符
+            String[] _words = wordString.Split(_splitChars, StringSplitOptions.RemoveEmptyEntries);
             String condition = string.Empty;
             // There is one parameter per word and field pair. For example, 2 words × 3 fields
             // gives 6 parameters, named given_name0..nickname5.
@@ -287,8 +283,8 @@ namespace PriroVo.DbComm
                     idx = idx + 1;
                 }
             }
-            // The trailing " or " is removed. There is always at least one word, so the condition
-            // is never empty.
+            // The trailing " or " is removed. The caller passes at least one word, so the
+            // condition is never empty.
             condition = condition.Substring(0, condition.Length - " or ".Length);
             String sql;
             sql = "select m.member_id, m.surname||m.given_name as member_name, m.level, m.shihao, ms.given_name as sf_name, " +

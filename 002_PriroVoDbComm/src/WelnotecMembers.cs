@@ -193,10 +193,10 @@ namespace PriroVo.DbComm
         public bool hasDirectRelationship(long familyId, long memberId1, long memberId2)
         {
             // Each string is a comma-separated chain of ids from the member up through its
-            // parents.
-            string member1 = GetAllAncestorIds(familyId, memberId1);
-            string member2 = GetAllAncestorIds(familyId, memberId2);
-            if (member1.IndexOf(memberId2.ToString()) != -1 || member2.IndexOf(memberId1.ToString()) != -1)
+            // parents; whole ids are compared, so 2 is not found in 12.
+            string member1 = "," + GetAllAncestorIds(familyId, memberId1) + ",";
+            string member2 = "," + GetAllAncestorIds(familyId, memberId2) + ",";
+            if (member1.IndexOf("," + memberId2 + ",") != -1 || member2.IndexOf("," + memberId1 + ",") != -1)
                 return true;
             return false;
         }
@@ -545,16 +545,13 @@ namespace PriroVo.DbComm
             }
             catch (Exception ex)
             {
+                // In self-managed mode a failure is rolled back first; in both modes it is
+                // rethrown.
                 if (!containerTransactional)
                 {
                     Rollback();
                 }
-                else
-                {
-                    // In self-managed mode a failure is rolled back and swallowed; in container
-                    // mode it is rethrown.
-                    throw ex;
-                }
+                throw ex;
             }
         }
 
@@ -668,7 +665,7 @@ namespace PriroVo.DbComm
 
                 }
             }
-            return fullResult.Substring(1);
+            return fullResult;
         }
 
         public DataTable GetAllCelebrities(long familyId)
@@ -888,7 +885,7 @@ namespace PriroVo.DbComm
             }
             else if (new Regex("^([0-9]{1,4}-[0-9]{1,2})$").IsMatch(birthday))
             {
-                birthday = birthday.Substring(0, "yyyy-mm".Length);
+                birthday = birthday.Substring(0, Math.Min(birthday.Length, "yyyy-mm".Length));
                 string[] brondp = birthday.Split('-');
                 if (brondp[0].Length == 0)
                 {
@@ -922,12 +919,11 @@ namespace PriroVo.DbComm
         {
             string[] wordArray = { "member_name", "surname", "given_name", "zi_name", "hao_name", "old_name", "nickname" };
 
-            // Keywords may be separated by ASCII commas, spaces or full-width commas. ", " is
-            // collapsed first, so it does not leave an empty keyword. Other runs of separators
-            // still leave empty keywords, and their "%%" pattern matches every row.
+            // Keywords may be separated by ASCII commas, spaces or full-width commas. Runs of
+            // separators leave no empty keyword, whose "%%" pattern would match every row.
             wordString = wordString.Replace(", ", ",");
             char[] chr = { ',', ' ', '，' };
-            String[] keywordArray = wordString.Split(chr);
+            String[] keywordArray = wordString.Split(chr, StringSplitOptions.RemoveEmptyEntries);
 
             string wherePerKeyword = string.Empty;
             // One parameter per keyword per column, numbered by a running index so names never

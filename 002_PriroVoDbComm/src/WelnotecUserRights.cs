@@ -70,7 +70,7 @@ namespace PriroVo.DbComm
         /// <param name="familyId">家谱ID</param>
         public Int32 DeleteUserRights(Int64 familyId)
         {
-            // Any failure is hidden, and 0 is returned, the same as when no rows were deleted.
+            // Any failure goes on to the caller, whose transaction can then roll back.
             try
             {
                 Int32 recs = Delete("where family_id = " + familyId);
@@ -78,7 +78,7 @@ namespace PriroVo.DbComm
             }
             catch (Exception)
             {
-                return 0;
+                throw;
             }
         }
     }

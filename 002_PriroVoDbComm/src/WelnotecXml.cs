@@ -499,13 +499,14 @@ namespace PriroVo.DbComm
                 int pasteStep = 0;
                 System.Reflection.Assembly execAssembly = System.Reflection.Assembly.GetExecutingAssembly();
                 object[] dbArgs = new object[] { GetConnection() };
+                XmlTextReader xr = null;
                 try
                 {
                     // All inserts, updates and deletes in this import run in one transaction. Any
                     // exception below leads to Rollback, including the origin and op code checks.
                     StartTransaction();
 
-                    XmlTextReader xr = new XmlTextReader((string)xmlFileName);
+                    xr = new XmlTextReader((string)xmlFileName);
                     // With no resolver, the reader does not fetch external DTDs or entities named
                     // in the file.
                     xr.XmlResolver = null;
@@ -768,6 +769,11 @@ namespace PriroVo.DbComm
                 }
                 catch (Exception e)
                 {
+                    // The file is released on the error path too.
+                    if (xr != null)
+                    {
+                        xr.Close();
+                    }
                     Rollback();
                     throw e;
                 }

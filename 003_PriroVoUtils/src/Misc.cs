@@ -155,9 +155,10 @@ namespace PriroVo.Utils
 
         public static int GetOSArchitecture()
         {
-            string pa = Environment.GetEnvironmentVariable("PROCESSOR_ARCHITECTURE");
-            // Only the first three characters are compared, ignoring case. An absent variable
-            // counts as 32-bit.
+            // A 32-bit process on 64-bit Windows finds the system's architecture in
+            // PROCESSOR_ARCHITEW6432. Only the first three characters are compared, ignoring
+            // case. An absent variable counts as 32-bit.
+            string pa = Environment.GetEnvironmentVariable("PROCESSOR_ARCHITEW6432") ?? Environment.GetEnvironmentVariable("PROCESSOR_ARCHITECTURE");
             return ((String.IsNullOrEmpty(pa) || String.Compare(pa, 0, "x86", 0, 3, true) == 0) ? 32 : 64);
         }
 

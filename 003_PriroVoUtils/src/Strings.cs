@@ -63,7 +63,8 @@ namespace PriroVo.Utils
 			else
 				shihao = prefix + shihao + "世";
 			
-			shihao = shihao.Replace("一十", "十");
+			// Only a leading 一十 is said 十: 10 is 第十世, but 110 stays 第一百一十世.
+			shihao = shihao.Replace(prefix + "一十", prefix + "十");
 			
 			while(true)
 			{
@@ -251,16 +252,15 @@ namespace PriroVo.Utils
 
 		public static string[] GetUniqueStringArrayByComparison(string[] values)
 		{
-			string[] finalValues = new string[values.Length];
+			List<string> finalValues = new List<string>();
 			 
-			int i = 0;
 			foreach (string strValue in values)
 			{
 			    if (!finalValues.Contains(strValue))
-			        finalValues[i++] = strValue;
+			        finalValues.Add(strValue);
 			}
 			
-			return finalValues;
+			return finalValues.ToArray();
 		}
 		
 		public static string[] GetUniqueStringArrayByHashing(string[] values)
@@ -337,7 +337,7 @@ namespace PriroVo.Utils
 		public static string MakeStringDatabaseStorable(string s)
 		{
 			s = Regex.Replace(s, @"(\r\n)", "<br>");
-			s = Regex.Replace(s, @"(\s+)", "");
+			s = Regex.Replace(s, @"(\s+)", " ");
 			
 			return s;
 		}
@@ -346,7 +346,7 @@ namespace PriroVo.Utils
 		{
 			s = Regex.Replace(s, @"<\?php", "");
 			s = Regex.Replace(s, @"\?>", "");
-			s = Regex.Replace(s, @"<a href=.*>", "");
+			s = Regex.Replace(s, @"<a href=.*?>", "");
 			s = Regex.Replace(s, @"</a>", "");			
 			
 			return s;

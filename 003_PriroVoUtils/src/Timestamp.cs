@@ -67,7 +67,7 @@ namespace PriroVo.Utils
         {
             s = s.Trim();
             s = s.Replace("年", "-").Replace("月", "-").Replace("日", "");
-            if (s.LastIndexOf("-") == s.Length - 1)
+            if (s.EndsWith("-"))
             {
                 s = s.Substring(0, s.Length - 1);
             }
@@ -590,11 +590,11 @@ namespace PriroVo.Utils
             // gives 1 or -1.
             if (DateTime.Compare(dt1, dt2) > 0)
             {
-                return s1.Days * 24 * 60 * 60 + s1.Hours * 60 * 60 + s1.Minutes * 60 + s1.Seconds;
+                return (long)s1.Days * 24 * 60 * 60 + s1.Hours * 60 * 60 + s1.Minutes * 60 + s1.Seconds;
             }
             else
             {
-                return -1 * (s1.Days * 24 * 60 * 60 + s1.Hours * 60 * 60 + s1.Minutes * 60 + s1.Seconds);
+                return -1 * ((long)s1.Days * 24 * 60 * 60 + s1.Hours * 60 * 60 + s1.Minutes * 60 + s1.Seconds);
             }
         }
 

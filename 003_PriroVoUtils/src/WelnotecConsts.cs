@@ -30,7 +30,7 @@ namespace PriroVo.Utils
         public static Dictionary<string, string> regEx = new Dictionary<string, string>()
         {
             { "allChinese" , @"^([\u4e00-\u9fa5])+$" },
-            { "chinesePunctuations" , "[【|】|（|）|｛|｝|《|》、|：|～|－|＝]" },
+            { "chinesePunctuations" , "[【】（）｛｝《》、：～－＝]" },
             { "emailAddress", @"^([a-z0-9_]([a-z0-9_]*[\-\.]+)*[a-z0-9_]+@([a-z0-9]+[\-\._]+)+(com|net|cn|org|gov|edu|biz|cc))$" },
             { "standardTimestamp" , "^([0-9]{1,4}年[0-9]{1,2}月[0-9]{1,2}日{0,1}|[0-9]{1,4}-[0-9]{1,2}-[0-9]{1,2})$" },
             { "incompleteStandardTimestamp" , "^([0-9]{1,4}年[0-9]{1,2})$" },

@@ -207,6 +207,7 @@ namespace PriroVo.Tests
             Form f = Application.OpenForms.Cast<Form>().Last();
             string kind = tab == "配偶" ? "Spouse" : "Friend";
             Set(f, "edit" + kind + "NameTextBox", name);
+            TestEnv.Field<ComboBox>(f, "edit" + kind + "IsAliveCombo").SelectedIndex = 1;
             Press(f, "edit" + kind + "OkBtn");
         }
 

@@ -64,6 +64,7 @@ namespace PriroVo
             {
                 addImageFileNameTextBox.Text = dlg.FileName;
             }
+            dlg.Dispose();
         }
 
         private void addImageOkBtn_Click(object sender, EventArgs e)

@@ -129,15 +129,17 @@ namespace PriroVo
 			{
 				// Only exceptions raised while starting the worker land here. Errors thrown inside
 				// DoWork arrive later as e.Error.
-				MessageBox.Show(new Form() { TopMost = true },
-					"对不起，您删除家谱的操作未能成功完成。"
-						+ Environment.NewLine + Environment.NewLine 
-						+ "(" + Strings.RemoveLinefeeds(ex.Message) + ")"  
-				);
+				using (Form owner = new Form() { TopMost = true })
+					MessageBox.Show(owner,
+						"对不起，您删除家谱的操作未能成功完成。"
+							+ Environment.NewLine + Environment.NewLine 
+							+ "(" + Strings.RemoveLinefeeds(ex.Message) + ")"  
+					);
 			}
 			finally
 			{
-				this.deleteFamilyProgressBar.Value = 100;
+				// The bar stays empty until the worker reports progress, and after a failure.
+				this.deleteFamilyProgressBar.Value = 0;
 			}
 		}
 
@@ -169,18 +171,21 @@ namespace PriroVo
 		{
 			if (e.Error != null)
 			{
-				MessageBox.Show(new Form() { TopMost = true },
-					"对不起，您删除家谱的操作未能成功完成。" 
-						+ Environment.NewLine + Environment.NewLine 
-						+ "(" + e.Error.Message + ")"
-				);
+				using (Form owner = new Form() { TopMost = true })
+					MessageBox.Show(owner,
+						"对不起，您删除家谱的操作未能成功完成。" 
+							+ Environment.NewLine + Environment.NewLine 
+							+ "(" + e.Error.Message + ")"
+					);
+				this.deleteFamilyCloseBtn.Enabled = true;
 				return;
 			}
 			else
 			{
-				MessageBox.Show(new Form() { TopMost = true },
-					"恭贺您！您删除家谱的操作已经成功完成。"
-				);
+				using (Form owner = new Form() { TopMost = true })
+					MessageBox.Show(owner,
+						"恭贺您！您删除家谱的操作已经成功完成。"
+					);
 		
 				BackgroundWorker bw = sender as BackgroundWorker;
 

@@ -27,8 +27,8 @@ namespace PriroVo
         }
 
         /// <summary>
-        /// Reopens the file dialog until the user cancels or picks a usable name. Cancelling leaves
-        /// the name empty, and that empty name is still written to the text box at the end.
+        /// Reopens the file dialog until the user cancels or picks a usable name. Cancelling keeps
+        /// the name that the text box already holds.
         /// </summary>
         private void exportFamilyFileNameBtn_Click(object sender, EventArgs e)
         {
@@ -53,7 +53,8 @@ namespace PriroVo
                 }
                 else
                 {
-                    newFilePathname = "";
+                    // A cancelled chooser keeps the name already in the box.
+                    newFilePathname = exportFamilyFileNameTextBox.Text;
                     break;
                 }
 
@@ -89,6 +90,7 @@ namespace PriroVo
             }
 
             exportFamilyFileNameTextBox.Text = newFilePathname;
+            dlg.Dispose();
         }
 
         /// <summary>
@@ -161,13 +163,14 @@ namespace PriroVo
             catch (Exception ex)
             {
                 // A throwaway topmost owner keeps the message above other windows.
-                MessageBox.Show(new Form() { TopMost = true }, "对不起，您备份家谱的操作未能成功完成。\r\n\r\n(" + Strings.RemoveLinefeeds(ex.Message) + ")");
+                using (Form owner = new Form() { TopMost = true })
+                    MessageBox.Show(owner, "对不起，您备份家谱的操作未能成功完成。\r\n\r\n(" + Strings.RemoveLinefeeds(ex.Message) + ")");
             }
             finally
             {
                 // This runs right after RunWorkerAsync returns, not when the export ends. The
-                // first progress report then resets the bar to 0.
-                this.exportFamilyProgressBar.Value = 100;
+                // bar stays empty until the worker reports progress, and after a failure.
+                this.exportFamilyProgressBar.Value = 0;
             }
         }
 
@@ -218,7 +221,8 @@ namespace PriroVo
         {
             if (e.Error != null)
             {
-                MessageBox.Show(new Form() { TopMost = true }, "对不起，您备份家谱的操作未能成功完成。\r\n\r\n(" + e.Error.Message + ")");
+                using (Form owner = new Form() { TopMost = true })
+                    MessageBox.Show(owner, "对不起，您备份家谱的操作未能成功完成。\r\n\r\n(" + e.Error.Message + ")");
 
                 this.exportFamilyProgressBar.Value = 0;
                 exportFamilyCancelBtn.Enabled = true;
@@ -232,7 +236,8 @@ namespace PriroVo
                 return;
             }
 
-            MessageBox.Show(new Form() { TopMost = true }, "恭贺您！您备份家谱的操作已经成功完成。");
+            using (Form owner = new Form() { TopMost = true })
+                MessageBox.Show(owner, "恭贺您！您备份家谱的操作已经成功完成。");
 
             this.exportFamilyProgressBar.Value = 100;
             exportFamilyCancelBtn.Text = "完毕";

@@ -43,6 +43,7 @@ namespace PriroVo
             {
                 importFamilyFileNameTextBox.Text = Misc.GetLegitimatePathname(config.xmlFilePathname);
             }
+            mc.Dispose();
         }
 
         private void importFamilyFileNameTextBox_MouseClick(object sender, MouseEventArgs e)
@@ -115,14 +116,15 @@ namespace PriroVo
             }
             catch (Exception exc)
             {
-                MessageBox.Show(new Form() { TopMost = true }, "对不起，您导入家谱的操作未能成功完成。\r\n\r\n(" +
-                Strings.RemoveLinefeeds(exc.Message) + ")");
+                using (Form owner = new Form() { TopMost = true })
+                    MessageBox.Show(owner, "对不起，您导入家谱的操作未能成功完成。\r\n\r\n(" +
+                    Strings.RemoveLinefeeds(exc.Message) + ")");
             }
             finally
             {
-                // This also runs as soon as RunWorkerAsync returns, so the bar shows full while
-                // the worker starts.
-                this.importFamilyProgressBar.Value = 100;
+                // This also runs as soon as RunWorkerAsync returns, so the bar stays empty until
+                // the worker reports progress, and after a failure.
+                this.importFamilyProgressBar.Value = 0;
             }
         }
 
@@ -149,15 +151,17 @@ namespace PriroVo
             // e.Result throws when Error is set, so the error path returns first.
             if (e.Error != null)
             {
-                MessageBox.Show(new Form() { TopMost = true }, "对不起，您导入家谱的操作未能成功完成。\r\n\r\n(" +
-                e.Error.Message + ")");
+                using (Form owner = new Form() { TopMost = true })
+                    MessageBox.Show(owner, "对不起，您导入家谱的操作未能成功完成。\r\n\r\n(" +
+                    e.Error.Message + ")");
 
                 this.importFamilyProgressBar.Value = 0;
                 this.importFamilyCancelBtn.Enabled = true;
                 return;
             }
 
-            MessageBox.Show(new Form() { TopMost = true }, "恭贺您！您导入家谱的操作已经成功完成。");
+            using (Form owner = new Form() { TopMost = true })
+                MessageBox.Show(owner, "恭贺您！您导入家谱的操作已经成功完成。");
 
             this.importFamilyProgressBar.Value = 100;
             this.importFamilyCancelBtn.Text = "完毕";

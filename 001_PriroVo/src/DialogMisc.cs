@@ -312,9 +312,11 @@ namespace PriroVo {
                 bkgWorker.ProgressChanged += new ProgressChangedEventHandler(bkgWorker_ProgressChanged);
                 bkgWorker.RunWorkerAsync(this.memberId);
             } catch (Exception ex) {
-                MessageBox.Show(new Form() { TopMost = true }, "对不起，您删除成员的操作未能成功完成。\r\n\r\n(" + Strings.RemoveLinefeeds(ex.Message) + ")");
+                using (Form owner = new Form() { TopMost = true })
+                    MessageBox.Show(owner, "对不起，您删除成员的操作未能成功完成。\r\n\r\n(" + Strings.RemoveLinefeeds(ex.Message) + ")");
             } finally {
-                this.deleteMembersProgressBar.Value = 100;
+                // The bar stays empty until the worker reports progress, and after a failure.
+                this.deleteMembersProgressBar.Value = 0;
             }
         }
         private void deleteMembersProgressBtn_Click(object sender, EventArgs e) {
@@ -335,14 +337,20 @@ namespace PriroVo {
                     e.Result = mid;
                 }
             } catch (Exception) {
+                // The completed handler reports it through e.Error.
+                throw;
             }
         }
         private void bkgWorker_RunWorkerCompleted(object sender, RunWorkerCompletedEventArgs e) {
             if (e.Error != null) {
-                MessageBox.Show(new Form() { TopMost = true }, "对不起，您删除成员的操作未能成功完成。\r\n\r\n(" + e.Error.Message + ")");
+                using (Form owner = new Form() { TopMost = true })
+                    MessageBox.Show(owner, "对不起，您删除成员的操作未能成功完成。\r\n\r\n(" + e.Error.Message + ")");
                 return;
             }
-            MessageBox.Show(new Form() { TopMost = true }, "恭贺您！您删除成员的操作已经成功完成。");
+            // Nothing is deleted for a head member without descendants; the data layer has said why.
+            if (e.Result != null)
+                using (Form owner = new Form() { TopMost = true })
+                    MessageBox.Show(owner, "恭贺您！您删除成员的操作已经成功完成。");
             BackgroundWorker worker = sender as BackgroundWorker;
             this.deleteMembersProgressBar.Value = 100;
             this.deleteMembersCloseBtn.Text = "完毕";

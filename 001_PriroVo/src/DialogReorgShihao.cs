@@ -37,10 +37,12 @@ namespace PriroVo
         {
             TextBox tb = reorgShihaoTextBox;
 
-            // The || short-circuits, so int.Parse runs only after the pattern matches. This check
-            // runs when the pointer enters the button, before any click.
+            // The || short-circuits, so the number is parsed only after the pattern matches, and a
+            // number too large for an int fails too. This check runs when the pointer enters the
+            // button, before any click.
+            int shihaoNum;
             if (!Regex.IsMatch(tb.Text, WelnotecConsts.RegEx["naturalNumber"])
-                || ((int.Parse(tb.Text.ToString()) <= 0)))
+                || !int.TryParse(tb.Text, out shihaoNum) || shihaoNum <= 0)
             {
                 MessageBox.Show("对不起，您需要输入一个正整数为先祖基准的世号。");
                 tb.Focus();
@@ -89,11 +91,13 @@ namespace PriroVo
             }
             catch(Exception ex)
             {
-                MessageBox.Show(new Form { TopMost = true }, "对不起，您重置先祖基准的操作未能成功完成。" + "\r\n" + "\r\n" + "(" + Strings.RemoveLinefeeds(ex.Message) + ")");
+                using (Form owner = new Form() { TopMost = true })
+                    MessageBox.Show(owner, "对不起，您重置先祖基准的操作未能成功完成。" + "\r\n" + "\r\n" + "(" + Strings.RemoveLinefeeds(ex.Message) + ")");
             }
             finally
             {
-                this.reorgShihaoProgressBar.Value = 100 ;
+                // The bar stays empty until the worker reports progress, and after a failure.
+                this.reorgShihaoProgressBar.Value = 0 ;
             }
         }
 
@@ -127,11 +131,17 @@ namespace PriroVo
             // thread.
             if (e.Error != null)
             {
-                MessageBox.Show(new Form { TopMost = true }, "对不起，您重置先祖基准的操作未能成功完成。" + "\r\n" + "\r\n" + "(" + e.Error.Message + ")");
+                using (Form owner = new Form() { TopMost = true })
+                    MessageBox.Show(owner, "对不起，您重置先祖基准的操作未能成功完成。" + "\r\n" + "\r\n" + "(" + e.Error.Message + ")");
+
+                // Cancel closes the dialog. OK stays off, since each click attaches the worker's
+                // handlers again.
+                this.reorgShihaoCancelBtn.Enabled = true;
             }
             else
             {
-                MessageBox.Show(new Form { TopMost = true }, "恭贺您！您重置先祖基准的操作已经成功完成。");
+                using (Form owner = new Form() { TopMost = true })
+                    MessageBox.Show(owner, "恭贺您！您重置先祖基准的操作已经成功完成。");
 
                 this.reorgShihaoProgressBar.Value = 100;
 

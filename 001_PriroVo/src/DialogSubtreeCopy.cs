@@ -48,8 +48,8 @@ namespace PriroVo {
         Filter = "(*.xml.gz)|*.xml.gz",
       };
 
-      // Repeats until the user cancels, which leaves an empty name, or gives a non-folder name
-      // that does not exist or whose existing file the user agreed to delete.
+      // Repeats until the user cancels, which keeps the name already in the box, or gives a
+      // non-folder name that does not exist or whose existing file the user agreed to delete.
       while (true) {
         dialog.CheckFileExists = false;    // Don't check file existence at now
         DialogResult result = dialog.ShowDialog();
@@ -57,7 +57,7 @@ namespace PriroVo {
           filename = dialog.FileName;
         }
         else {
-          filename = "";
+          filename = copySubtreeFileNameTextBox.Text;
           break;
         }
 
@@ -86,6 +86,7 @@ namespace PriroVo {
 
       // Store the results...
       copySubtreeFileNameTextBox.Text = filename;
+      dialog.Dispose();
     }
 
     private void copySubtreeCancelBtn_Click(object sender, EventArgs e) {
@@ -140,12 +141,13 @@ namespace PriroVo {
         bkgWorker.RunWorkerAsync(arguments);
       }
       catch (Exception ex) {
-        MessageBox.Show(new Form() { TopMost = true }, "对不起，您拷贝家谱数据的操作未能成功完成。\r\n\r\n(" + Strings.RemoveLinefeeds(ex.Message) + ")");
+        using (Form owner = new Form() { TopMost = true })
+          MessageBox.Show(owner, "对不起，您拷贝家谱数据的操作未能成功完成。\r\n\r\n(" + Strings.RemoveLinefeeds(ex.Message) + ")");
       }
       finally {
-        // This also runs right after the worker starts, so the bar shows full until the first
-        // progress report wraps it back to 0.
-        copySubtreeProgressBar.Value = 100;
+        // This also runs right after the worker starts, so the bar stays empty until the worker
+        // reports progress, and after a failure.
+        copySubtreeProgressBar.Value = 0;
       }
     }
 
@@ -185,7 +187,8 @@ namespace PriroVo {
     /// </summary>
     private void bkgWorker_RunWorkerCompleted(object sender, RunWorkerCompletedEventArgs e) {
       if (e.Error != null) {
-        MessageBox.Show(new Form() { TopMost = true }, "对不起，您拷贝家谱数据的操作未能成功完成。\r\n\r\n(" + e.Error.Message + ")");
+        using (Form owner = new Form() { TopMost = true })
+          MessageBox.Show(owner, "对不起，您拷贝家谱数据的操作未能成功完成。\r\n\r\n(" + e.Error.Message + ")");
 
         copySubtreeProgressBar.Value = 0;
         copySubtreeCancelBtn.Enabled = true;
@@ -196,7 +199,8 @@ namespace PriroVo {
           copySubtreeCancelBtn.Enabled = true;
         }
         else {
-          MessageBox.Show(new Form() { TopMost = true }, "恭贺您！您拷贝家谱数据的操作已经成功完成。");
+          using (Form owner = new Form() { TopMost = true })
+            MessageBox.Show(owner, "恭贺您！您拷贝家谱数据的操作已经成功完成。");
 
           copySubtreeProgressBar.Value = 100;
           copySubtreeCancelBtn.Text = "完毕";

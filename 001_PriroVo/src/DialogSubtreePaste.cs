@@ -44,6 +44,7 @@ namespace PriroVo
                 // its initial directory.
                 pasteSubtreeFileNameTextBox.Text = Misc.GetLegitimatePathname(config.xmlFilePathname);
             }
+            importFamilyOpenDlg.Dispose();
         }
         private void pasteSubtreeFileNameTextBox_MouseClick(object sender, MouseEventArgs e)
         {
@@ -75,7 +76,7 @@ namespace PriroVo
                     throw new Exception("对不起，您指明的文件类型不正确。");
                 }
                 //检查输入的文件是否为空
-                if (inputFileName.Trim() == string.Empty)
+                if (pasteSubtreeFileNameTextBox.Text.Trim() == string.Empty)
                 {
                     throw new Exception("对不起，您尚未指明家谱拷贝数据的文件名。");
                 }
@@ -107,11 +108,13 @@ namespace PriroVo
             {
                 // Line breaks are removed from the message so it fits inside the parentheses. The
                 // TopMost owner keeps the box above other windows.
-                MessageBox.Show((new Form() { TopMost = true }), "对不起，您粘贴家谱拷贝数据的操作未能成功完成。\r\n\r\n(" + Strings.RemoveLinefeeds(ex.Message) + ")");
+                using (Form owner = new Form() { TopMost = true })
+                    MessageBox.Show(owner, "对不起，您粘贴家谱拷贝数据的操作未能成功完成。\r\n\r\n(" + Strings.RemoveLinefeeds(ex.Message) + ")");
             }
             finally
             {
-                pasteSubtreeProgressBar.Value = 100;
+                // The bar stays empty until the worker reports progress, and after a failure.
+                pasteSubtreeProgressBar.Value = 0;
             }
         }
         private void bkgWorker_DoWork(object sender, DoWorkEventArgs e)
@@ -135,12 +138,14 @@ namespace PriroVo
         {
             if (e.Error != null)
             {
-                MessageBox.Show((new Form() { TopMost = true }), "对不起，您粘贴家谱拷贝数据的操作未能成功完成。\r\n\r\n(" + e.Error.Message + ")");
+                using (Form owner = new Form() { TopMost = true })
+                    MessageBox.Show(owner, "对不起，您粘贴家谱拷贝数据的操作未能成功完成。\r\n\r\n(" + e.Error.Message + ")");
                 pasteSubtreeProgressBar.Value = 0;
                 pasteSubtreeCancelBtn.Enabled = true;
                 return;
             }
-            MessageBox.Show((new Form() { TopMost = true }), "恭贺您！您粘贴家谱拷贝数据的操作已经成功完成。\r\n\r\n请注意查验并调整以下数据：\r\n\r\n1。粘贴成员下第一层子女的“与父母血缘关系”\r\n2。粘贴成员下第一层子女的“父亲”或“母亲”\r\n3。就“始祖”成员启用“以此为先祖基准”，以调整“世号”");
+            using (Form owner = new Form() { TopMost = true })
+                MessageBox.Show(owner, "恭贺您！您粘贴家谱拷贝数据的操作已经成功完成。\r\n\r\n请注意查验并调整以下数据：\r\n\r\n1。粘贴成员下第一层子女的“与父母血缘关系”\r\n2。粘贴成员下第一层子女的“父亲”或“母亲”\r\n3。就“始祖”成员启用“以此为先祖基准”，以调整“世号”");
             pasteSubtreeProgressBar.Value = 100;
             pasteSubtreeCancelBtn.Text = "完毕";
             pasteSubtreeCancelBtn.Enabled = true;

@@ -11,6 +11,8 @@ namespace PriroVo
     {
         private Settings config = new Settings();
         private WelnotecFamilies yf = new WelnotecFamilies();
+        // Set by the checks of the OK button: true when every field passed them.
+        private bool fieldsValid;
 
         private string opCode;
         private long familyId;
@@ -206,11 +208,12 @@ namespace PriroVo
         }
 
         /// <summary>
-        /// Validation runs when the pointer enters the OK button, not on click, and Click repeats
-        /// none of these checks. The else-if chain reports only the first failing field.
+        /// Validation runs when the pointer enters the OK button, and Click runs it again before
+        /// saving. The else-if chain reports only the first failing field.
         /// </summary>
         private void editFamilyOkBtn_MouseEnter(object sender, EventArgs e)
         {
+            fieldsValid = false;
             if (editFamilyNameTextBox.Text.Trim() == string.Empty)
             {
                 MessageBox.Show("对不起，您应该输入一个家谱的名称。");
@@ -268,6 +271,10 @@ namespace PriroVo
                 MessageBox.Show("对不起，您为家谱输入的第二继承人邮件地址格式不正确。");
                 editFamilySecondHeirEmailTextBox.Focus();
             }
+            else
+            {
+                fieldsValid = true;
+            }
 
             // This runs whether or not a check failed above, so every hover rewrites both boxes.
             editFamilyIntroTextBox.Text = Strings.RemoveInvalidStrings(editFamilyIntroTextBox.Text);
@@ -276,6 +283,13 @@ namespace PriroVo
 
         private void editFamilyOkBtn_Click(object sender, EventArgs e)
         {
+            // A click by keyboard, or after a warning, saves nothing while a field fails.
+            editFamilyOkBtn_MouseEnter(sender, e);
+            if (!fieldsValid)
+            {
+                return;
+            }
+
             var kvps = new Dictionary<string, object>();
 
             kvps["family_name"] = editFamilyNameTextBox.Text;

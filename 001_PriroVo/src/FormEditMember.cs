@@ -16,6 +16,8 @@ namespace PriroVo
         //============ private property ===============
 
         private Settings config = new Settings();
+        // Set by the checks of the OK button: true when every field passed them.
+        private bool fieldsValid;
         private WelnotecMembers ym = new WelnotecMembers(null);
         private WelnotecMemberSpouse yms = new WelnotecMemberSpouse(null);
 
@@ -395,11 +397,13 @@ namespace PriroVo
         {
             
             ComboBox cb= sender as ComboBox;
+            ComboItem ci= cb.SelectedItem as ComboItem;
 
-            // This uses the index, not the item Id. Indices 0 and 1 hide the death fields, and any
-            // higher index shows them. The designer starts these fields hidden, so setting
-            // SelectedIndex in Load is what reveals them for a deceased member.
-            if (cb.SelectedIndex<= 1)   // 健在或不详
+            // This uses the item Id, not the index, since edit mode puts a "请选择 ..." item first
+            // and add mode does not. Ids -1 and 1 hide the death fields, and Id 2 shows them. The
+            // designer starts these fields hidden, so setting SelectedIndex in Load is what
+            // reveals them for a deceased member.
+            if (ci== null || ci.Id<= 1)   // 健在或不详
             {
                 this.editMemberDeathdayCalendarCombo.Visible= false;
                 this.editMemberDeathdayTextBox.Visible= false;
@@ -472,8 +476,9 @@ namespace PriroVo
 
         private void editMemberOkBtn_MouseEnter(object sender, EventArgs e)
         {
-            // These checks run when the pointer enters OK, not on Click. They stop at the first
-            // failing field, show its message and move focus there.
+            // These checks run when the pointer enters OK, and again on Click. They stop at the
+            // first failing field, show its message and move focus there.
+            this.fieldsValid= false;
             if (this.editMemberSurnameTextBox.Text.Trim()== string.Empty)
             {
                 MessageBox.Show("对不起，您需要输入成员的姓。");
@@ -522,6 +527,10 @@ namespace PriroVo
                 MessageBox.Show("对不起，您所输入成员的邮件地址格式不正确。");
                 this.editMemberEmailTextBox.Focus();
             }
+            else
+            {
+                this.fieldsValid= true;
+            }
 
             // This runs after every hover, whichever branch matched, so the intro text is cleaned
             // even when an earlier check failed.
@@ -530,6 +539,13 @@ namespace PriroVo
 
         private void editMemberOkBtn_Click(object sender, EventArgs e)
         {
+            // A click by keyboard, or after a warning, saves nothing while a field fails.
+            this.editMemberOkBtn_MouseEnter(sender, e);
+            if (!this.fieldsValid)
+            {
+                return;
+            }
+
             Dictionary<string, object> d= new Dictionary<string, object>();
 
             // 必须显示的项目

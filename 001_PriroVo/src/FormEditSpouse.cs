@@ -14,6 +14,8 @@ namespace PriroVo
 	{
 
 		private Settings config = new Settings();
+		// Set by the checks of the OK button: true when every field passed them.
+		private bool fieldsValid;
 
 		/*
 		 * 每次只涉及到一个配偶的编辑操作。
@@ -261,12 +263,13 @@ namespace PriroVo
 		}
 
 		/// <summary>
-		/// Runs the checks when the pointer enters the OK button and shows only the first failing
-		/// message. The date checks apply only when the calendar combo is at index 0 and the text
+		/// Runs the checks when the pointer enters the OK button, and again on Click, and shows
+		/// only the first failing message. The date checks apply only when the calendar combo is at index 0 and the text
 		/// is non-empty.
 		/// </summary>
 		private void editSpouseOkBtn_MouseEnter( object sender, EventArgs e )
 		{
+			fieldsValid = false;
 			if ( editSpouseNameTextBox.Text.Trim() == string.Empty ) {
 				MessageBox.Show( "对不起，您需要输入配偶的姓名。" );
 				editSpouseNameTextBox.Focus();
@@ -295,6 +298,8 @@ namespace PriroVo
 
 				MessageBox.Show( "对不起，您所输入配偶的公历辞世时间格式不正确。" );
 				editSpouseDeathdayTextBox.Focus();
+			} else {
+				fieldsValid = true;
 			}
 
 			// 结尾是用于存储到数据库的通用检查。（注意：多段检查应该是if(...)检查语句结尾时必须加else，以便不受结尾的影响）
@@ -303,6 +308,12 @@ namespace PriroVo
 
 		private void editSpouseOkBtn_Click( object sender, EventArgs e )
 		{
+			// A click by keyboard, or after a warning, saves nothing while a field fails.
+			editSpouseOkBtn_MouseEnter( sender, e );
+			if ( !fieldsValid ) {
+				return;
+			}
+
 			Dictionary<string, object> newData = new Dictionary<string, object>();
 
 			newData["given_name"] = editSpouseNameTextBox.Text;
@@ -314,9 +325,9 @@ namespace PriroVo
 			}
 
 			newData["link_family_id"] = Strings.GetFamilyIdByEncodedUrl( editSpouseLinkTextBox.Text );
-			// An id of 0 only shows the notice. The save still goes ahead with 0, which Load later
-			// shows as an empty link box.
-			if ( Int64.Parse( newData["link_family_id"].ToString() ) == 0 ) {
+			// A link typed in that gives an id of 0 only shows the notice; an empty box is no link.
+			// The save still goes ahead with 0, which Load later shows as an empty link box.
+			if ( Int64.Parse( newData["link_family_id"].ToString() ) == 0 && editSpouseLinkTextBox.Text.Trim() != string.Empty ) {
 				MessageBox.Show( "您的亲友家谱链接字符串不正确。\r\n请在族脉网上获得某家谱的链接字符串。" );
 			}
 

@@ -26,6 +26,8 @@ namespace PriroVo
 		private System.Windows.Forms.Button editStoryCancelBtn;
 		private System.Windows.Forms.Button editStoryOkBtn;
 		private Settings config = new Settings();
+		// Set by the checks of the OK button: true when every field passed them.
+		private bool fieldsValid;
 		private WelnotecMemberStories yms = new WelnotecMemberStories();
 
 		//
@@ -124,7 +126,9 @@ namespace PriroVo
 		//
 		private void editStoryOkBtn_MouseEnter(object sender, System.EventArgs e)
 		{
-			// The checks run in order and only the first failing one shows a message.
+			// The checks run in order, here and again on Click, and only the first failing one
+			// shows a message.
+			this.fieldsValid = false;
 			if (this.editStoryTimeTextBox.Text.Trim() == String.Empty) 
 			{  
 				MessageBox.Show("对不起，您需要输入事记的时间。");
@@ -142,6 +146,11 @@ namespace PriroVo
 				MessageBox.Show("对不起，您输入的事记内容应该不超过" + this.config.memberStoryAllowedStringLength + "字。");
 				this.editStoryIntroLabelEx.Text = "字数=" + this.editStoryIntroTextBox.Text.Length;
 				this.editStoryIntroTextBox.Focus();
+			}
+
+			else
+			{
+				this.fieldsValid = true;
 			}
 
 			//--  clear not allowed.
@@ -162,6 +171,13 @@ namespace PriroVo
 		//
 		private void editStoryOkBtn_Click(object sender, System.EventArgs e)
 		{
+			// A click by keyboard, or after a warning, saves nothing while a field fails.
+			this.editStoryOkBtn_MouseEnter(sender, e);
+			if (!this.fieldsValid)
+			{
+				return;
+			}
+
 			Dictionary<string, object> update = new Dictionary<string, object>();
 			// The cast needs a selected ComboItem; a null SelectedItem throws.
 			update["story_calendar"] = ((ComboItem) this.editStoryTimeCalendarCombo.SelectedItem).Id; 

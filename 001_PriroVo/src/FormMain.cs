@@ -323,11 +323,12 @@ namespace PriroVo
         {
             long fid = SelectedFamilyId();
             PriroVoUtils.disposeChildrenControls(searchedPanel);
-            if (fid == 0 || searchTextBox.Text.Trim() == string.Empty)
+            // The searches split the words at spaces and commas and need one word at least.
+            string words = searchTextBox.Text.Trim(' ', ',', '，');
+            if (fid == 0 || words == string.Empty)
             {
                 return;
             }
-            string words = searchTextBox.Text.Trim();
             DataTable dt = WelnotecDbUtils.AddDataTables(new WelnotecMembers(null).SearchMembersByKeywords(fid, words),
                 new WelnotecMemberSpouse(null).SearchSpouseByKeywords(fid, words));
             dt = WelnotecDbUtils.AddDataTables(dt, new WelnotecMemberFriends(null).SearchFriendsByKeywords(fid, words));

@@ -11,6 +11,8 @@ namespace PriroVo
     public partial class FormEditFriend : Form
     {
         private Settings config = new Settings();
+        // Set by the checks of the OK button: true when every field passed them.
+        private bool fieldsValid;
         WelnotecMemberFriends ymf = new WelnotecMemberFriends();
 
         private string opCode;
@@ -206,11 +208,12 @@ namespace PriroVo
         }
 
         /// <summary>
-        /// Checks run when the pointer enters OK, not on click. Only the first failing check shows
-        /// a message, and the rules are tested in this order.
+        /// Checks run when the pointer enters OK, and again on click. Only the first failing check
+        /// shows a message, and the rules are tested in this order.
         /// </summary>
         private void editFriendOkBtn_MouseEnter(object sender, EventArgs e)
         {
+            fieldsValid = false;
             if (editFriendNameTextBox.Text.Trim() == string.Empty)
             {
                 MessageBox.Show(@"对不起，您需要输入好友的姓名。");
@@ -252,6 +255,10 @@ namespace PriroVo
                 MessageBox.Show(@"对不起，您所输入好友的公历辞世时间格式不正确。");
                 editFriendDeathdayTextBox.Focus();
             }
+            else
+            {
+                fieldsValid = true;
+            }
 
             // This runs after every hover, whether or not a check failed.
             editFriendIntroTextBox.Text = Strings.RemoveInvalidStrings(editFriendIntroTextBox.Text);
@@ -259,6 +266,13 @@ namespace PriroVo
 
         private void editFriendOkBtn_Click(object sender, EventArgs e)
         {
+            // A click by keyboard, or after a warning, saves nothing while a field fails.
+            editFriendOkBtn_MouseEnter(sender, e);
+            if (!fieldsValid)
+            {
+                return;
+            }
+
             Dictionary<string, object> dic = new Dictionary<string, object>();
 
             dic["given_name"] = editFriendNameTextBox.Text;
@@ -272,8 +286,9 @@ namespace PriroVo
             }
 
             dic["link_family_id"] = Strings.GetFamilyIdByEncodedUrl(editFriendLinkTextBox.Text);
-            // A result of 0 only warns. Saving still goes ahead and stores link_family_id 0.
-            if (long.Parse(dic["link_family_id"].ToString()) == 0)
+            // A link typed in that gives 0 only warns; an empty box is no link. Saving still goes
+            // ahead and stores link_family_id 0.
+            if (long.Parse(dic["link_family_id"].ToString()) == 0 && editFriendLinkTextBox.Text.Trim() != string.Empty)
             {
                 MessageBox.Show("您的亲友家谱链接字符串不正确。\r\n请在族脉网上获得某家谱的链接字符串。");
             }
@@ -294,7 +309,7 @@ namespace PriroVo
             }
 
             // These casts need a selected item in each combo. For the alive combo, that is what
-            // the hover check enforces.
+            // the OK button's check enforces.
             long isAliveFlag = ((ComboItem)editFriendIsAliveCombo.SelectedItem).Id;
             dic["birthday_calendar"] = ((ComboItem)editFriendBirthdayCalendarCombo.SelectedItem).Id;
             dic["deathday_calendar"] = ((ComboItem)editFriendDeathdayCalendarCombo.SelectedItem).Id;

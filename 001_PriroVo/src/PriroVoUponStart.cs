@@ -136,19 +136,18 @@ namespace PriroVo
                 queryArr[queryArr.Length - 1] = "update welnotec_members set sibling_order='' where sibling_order is null";
                 WelnotecDbUtils.UpdateDatabaseInBatch(queryArr);
 
-                // When the column already exists, the array still holds the previous update, which
-                // is run again; it only matches rows that are still null.
+                // Each column is added only when it is missing, so no statement runs twice.
                 if (!WelnotecDbUtils.dataFieldExists("is_hotspot", "welnotec_members"))
                 {
                     queryArr[queryArr.Length - 1] = "alter table welnotec_members add is_hotspot int default 0 not null";
+                    WelnotecDbUtils.UpdateDatabaseInBatch(queryArr);
                 }
-                WelnotecDbUtils.UpdateDatabaseInBatch(queryArr);
 
                 if (!WelnotecDbUtils.dataFieldExists("branch_name", "welnotec_families"))
                 {
                     queryArr[queryArr.Length - 1] = "alter table welnotec_families add branch_name varchar(255)";
+                    WelnotecDbUtils.UpdateDatabaseInBatch(queryArr);
                 }
-                WelnotecDbUtils.UpdateDatabaseInBatch(queryArr);
 
                 // At last, set finish updating db flag
                 config.databaseUpdated = 1;

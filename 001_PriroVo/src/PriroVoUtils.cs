@@ -300,7 +300,7 @@ namespace PriroVo
                     if (firstItemText != null) {
                         // Layout here is header at 0, optional repeated default at 1, then the
                         // sorted items from 2; if firstItemText is not among the filtered items,
-                        // slot 1 stays null.
+                        // slot 1 stays null and is dropped at the end.
                         listItems[i + 2] = new ComboItem(items[i], orders[i] + 1);
                         if (items[i] == firstItemText) {
                             listItems[1] = new ComboItem(firstItemText, orders[i] + 1);
@@ -314,7 +314,8 @@ namespace PriroVo
                 // items, so it can be told apart from any real choice.
                 listItems[0] = new ComboItem(veryFirstItemText, -1);
             }
-            return listItems;
+            // A default text that is not among the items leaves its slot empty, and it is dropped.
+            return listItems.Where(item => item != null).ToArray();
         }
 
         /// <summary> 
@@ -457,8 +458,9 @@ namespace PriroVo
 
             switch ((currH > currW ? "portrait" : "landscape").ToLower())
             {
+                // The smaller of the two ratios is taken, so the image fits the box both ways.
                 case "portrait":
-                    if (destH > destW)
+                    if ((Double)destH / (Double)currH > (Double)destW / (Double)currW)
                     {
                         scale = (Double)destW / (Double)currW;
                     }
@@ -468,7 +470,7 @@ namespace PriroVo
                     }
                     break;
                 case "landscape":
-                    if (destH > destW)
+                    if ((Double)destH / (Double)currH > (Double)destW / (Double)currW)
                     {
                         scale = (Double)destW / (Double)currW;
                     }
@@ -497,6 +499,7 @@ namespace PriroVo
                 //指定缩放尺寸
                 Size szNeed = GenerateImageDimensions(img.Width, img.Height, pb.Width, pb.Height);
                 //顺序不能乱
+                if (pb.Image != null) pb.Image.Dispose();   // the previous image was made here
                 pb.Image = null;        //清图
                 pb.SizeMode = PictureBoxSizeMode.CenterImage;
                 pb.Image = new Bitmap(img, szNeed.Width, szNeed.Height);      //转换为缩小的图像

@@ -31,6 +31,9 @@ namespace PriroVo
         private string photoType;
         private Image photoData;
         private string photoDescData;
+        // The list this card was loaded into: an edit window the card opened may report its change
+        // after a refresh of the list has disposed the card.
+        private Control container;
 
         Settings config = new Settings();
 
@@ -197,6 +200,8 @@ namespace PriroVo
 
         private void ucMember_Load(object sender, EventArgs e)
         {
+            container = this.Parent;
+
             // Load textual content
             ucMemberTextBox.Text = textualContentData;
 
@@ -210,12 +215,13 @@ namespace PriroVo
             DataTable dt = new DataTable();
 
             // dad is read first because this card is itself a child of Parent. If the dispose call
-            // removes it, this.Parent becomes null.
-            Control dad = this.Parent;
+            // removes it, this.Parent becomes null; a card already disposed reaches its list
+            // through the container it was loaded into.
+            Control dad = this.IsDisposed ? container : this.Parent;
             // The main window's tree shows spouses and the children's order, and its reload fills
-            // every list again, this one included.
-            FormMain fmMain = this.TopLevelControl as FormMain;
-            if (fmMain != null && (groupType.Contains("spouse") || groupType.Contains("children")))
+            // every list again, this one included, for the member selected now.
+            FormMain fmMain = dad.TopLevelControl as FormMain;
+            if (fmMain != null && (this.IsDisposed || groupType.Contains("spouse") || groupType.Contains("children")))
             {
                 fmMain.ReloadTree();
                 return;
@@ -463,6 +469,7 @@ namespace PriroVo
                     // Shown modally with no update handler, because "detail" mode only views data
                     // and the list is not redrawn afterwards.
                     dlg.ShowDialog();
+                    dlg.Dispose();
                 }
             }
 
@@ -482,6 +489,7 @@ namespace PriroVo
                 if (!dlg.IsDisposed)
                 {
                     dlg.ShowDialog();
+                    dlg.Dispose();
                 }
             }
         }

@@ -107,6 +107,7 @@ namespace PriroVo
             if (!fpd.IsDisposed)
             {
                 fpd.ShowDialog();
+                fpd.Dispose();
             }
             refreshAll();
         }

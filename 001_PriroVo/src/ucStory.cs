@@ -15,6 +15,9 @@ namespace PriroVo
         private long storyId;
         private String textualContentData;
         private int order;
+        // The list this card was loaded into: an edit window the card opened may report its change
+        // after a refresh of the list has disposed the card.
+        private Control container;
 
         public ucStory()
         {
@@ -69,6 +72,7 @@ namespace PriroVo
         /// </summary>
         private void ucMemberStory_Load(object sender, EventArgs e)
         {
+            container = this.Parent;
             ucMemberStoryTextBox.Text = textualContentData;
         }
 
@@ -80,10 +84,18 @@ namespace PriroVo
             var dt = new DataTable();
 
             // The parent is taken before clearing, because if this control is disposed along with
-            // its siblings, this.Parent becomes null.
-            var parent = this.Parent;
+            // its siblings, this.Parent becomes null; a card already disposed reaches its list
+            // through the container it was loaded into, and the main window, when it holds the
+            // list, fills it for the member selected now.
+            var parent = this.IsDisposed ? container : this.Parent;
+            FormMain fmMain = parent.TopLevelControl as FormMain;
+            if (fmMain != null && this.IsDisposed)
+            {
+                fmMain.ReloadTree();
+                return;
+            }
 
-            PriroVoUtils.disposeChildrenControls(this.Parent);
+            PriroVoUtils.disposeChildrenControls(parent);
 
             dt = yms.GetStoriesForListing(this.ObjectId);
 
@@ -120,6 +132,7 @@ namespace PriroVo
             // refresh the list through ValueUpdatedEvent. The IsDisposed check skips a form that
             // has already disposed itself.
             if (!fe.IsDisposed) fe.ShowDialog();
+            fe.Dispose();
         }
 
         private void editMenuItem_Click(object sender, EventArgs e)

@@ -345,6 +345,7 @@ namespace PriroVo {
             if (e.Error != null) {
                 using (Form owner = new Form() { TopMost = true })
                     MessageBox.Show(owner, "对不起，您删除成员的操作未能成功完成。\r\n\r\n(" + e.Error.Message + ")");
+                this.deleteMembersCloseBtn.Enabled = true;
                 return;
             }
             // Nothing is deleted for a head member without descendants; the data layer has said why.

@@ -28,11 +28,27 @@ namespace PriroVo.Tests
             return TestEnv.Field<Panel>(main, panel).Controls.OfType<T>().ToList();
         }
 
+        private static List<string> AddStory(FormMain main, string time, string text)
+        {
+            Ui.AddButton(main, "事记");
+            FormEditStory f = Application.OpenForms.OfType<FormEditStory>().Last();
+            Ui.Set(f, "editStoryTimeTextBox", time);
+            Ui.Set(f, "editStoryIntroTextBox", text);
+            return Ui.Press(f, "editStoryOkBtn");
+        }
+
         [Fact]
         public void SpouseAddedEditedGivenAPhotoAndDeleted()
         {
             FormMain main;
             long head = StartWithFamily(out main);
+            // OK pressed by keyboard, or after the warning, saves nothing while a field fails.
+            Ui.AddButton(main, "配偶");
+            FormEditSpouse add = Application.OpenForms.OfType<FormEditSpouse>().Last();
+            Ui.Set(add, "editSpouseNameTextBox", "李梅");
+            Assert.Equal(new[] { "对不起，您需要对是否辞世做出选择。" }, Ui.Press(add, "editSpouseOkBtn"));
+            Assert.Equal(0L, Db.Scalar("select count(*) from welnotec_member_spouse"));
+            add.Close();
             Ui.AddPerson(main, "配偶", "李梅");
             ucMember card = Cards<ucMember>(main, "spousePanel").Single();
             long sid = Db.Scalar("select spouse_id from welnotec_member_spouse where member_id=" + head);
@@ -64,6 +80,12 @@ namespace PriroVo.Tests
         {
             FormMain main;
             long head = StartWithFamily(out main);
+            Ui.AddButton(main, "好友");
+            FormEditFriend add = Application.OpenForms.OfType<FormEditFriend>().Last();
+            Ui.Set(add, "editFriendNameTextBox", "张甲");
+            Assert.Equal(new[] { "对不起，您需要对是否辞世做出选择。" }, Ui.Press(add, "editFriendOkBtn"));
+            Assert.Equal(0L, Db.Scalar("select count(*) from welnotec_member_friends"));
+            add.Close();
             Ui.AddPerson(main, "好友", "张甲");
             Ui.AddPerson(main, "好友", "张乙");
             List<ucMember> cards = Cards<ucMember>(main, "friendsPanel");
@@ -71,6 +93,16 @@ namespace PriroVo.Tests
             Ui.CardMenu(cards.First(c => c.Order == 2), "排序上移");
             Assert.Equal("张乙", Db.Text("select given_name from welnotec_member_friends where editing_order=1 and member_id=" + head));
             Assert.Equal(2, Cards<ucMember>(main, "friendsPanel").Count);
+
+            // An edit window stays open while another card is moved, which rebuilds the list.
+            cards = Cards<ucMember>(main, "friendsPanel");
+            Ui.CardMenu(cards.First(c => c.Order == 1), "编辑");
+            FormEditFriend edit = Application.OpenForms.OfType<FormEditFriend>().Last();
+            Ui.CardMenu(cards.First(c => c.Order == 2), "排序上移");
+            Ui.Set(edit, "editFriendNameTextBox", "张丙");
+            Ui.Press(edit, "editFriendOkBtn");
+            Assert.Equal(1L, Db.Scalar("select count(*) from welnotec_member_friends where given_name='张丙'"));
+            Assert.Contains(Cards<ucMember>(main, "friendsPanel"), c => c.TextualContentData.Contains("张丙"));
             main.Close();
         }
 
@@ -79,13 +111,13 @@ namespace PriroVo.Tests
         {
             FormMain main;
             long head = StartWithFamily(out main);
-            Ui.AddButton(main, "事记");
-            FormEditStory f = Application.OpenForms.OfType<FormEditStory>().Last();
-            Ui.Set(f, "editStoryTimeTextBox", "1950年");
-            Ui.Set(f, "editStoryIntroTextBox", "迁居济南");
-            Ui.Press(f, "editStoryOkBtn");
+            Assert.Equal(new[] { "对不起，您需要输入事记的时间。" }, AddStory(main, "", "迁居济南"));
+            Assert.Equal(0L, Db.Scalar("select count(*) from welnotec_member_stories"));
+            Application.OpenForms.OfType<FormEditStory>().Last().Close();
+            AddStory(main, "1950年", "迁居 济南");
+            Assert.Equal("迁居 济南", Db.Text("select story_content from welnotec_member_stories where member_id=" + head));
             ucStory card = Cards<ucStory>(main, "storiesPanel").Single();
-            Assert.Contains("迁居济南", card.TextualContentData);
+            Assert.Contains("迁居 济南", card.TextualContentData);
 
             Ui.CardMenu(card, "编辑");
             FormEditStory edit = Application.OpenForms.OfType<FormEditStory>().Last();
@@ -97,6 +129,22 @@ namespace PriroVo.Tests
             Ui.CardMenu(Cards<ucStory>(main, "storiesPanel").Single(), "删除");
             Assert.Equal(0L, Db.Scalar("select count(*) from welnotec_member_stories"));
             Assert.Empty(Cards<ucStory>(main, "storiesPanel"));
+
+            // Two edit windows save in turn; the first save rebuilt the list.
+            AddStory(main, "1951年", "甲");
+            AddStory(main, "1952年", "乙");
+            List<ucStory> two = Cards<ucStory>(main, "storiesPanel");
+            Ui.CardMenu(two[0], "编辑");
+            FormEditStory first = Application.OpenForms.OfType<FormEditStory>().Last();
+            Ui.CardMenu(two[1], "编辑");
+            FormEditStory second = Application.OpenForms.OfType<FormEditStory>().Last();
+            Ui.Set(first, "editStoryIntroTextBox", "丙");
+            Ui.Press(first, "editStoryOkBtn");
+            Ui.Set(second, "editStoryIntroTextBox", "丁");
+            Ui.Press(second, "editStoryOkBtn");
+            List<string> texts = Cards<ucStory>(main, "storiesPanel").Select(c => c.TextualContentData).ToList();
+            Assert.Contains(texts, t => t.EndsWith(" 丙"));
+            Assert.Contains(texts, t => t.EndsWith(" 丁"));
             main.Close();
         }
 
@@ -125,9 +173,12 @@ namespace PriroVo.Tests
             FormMain main;
             long head = StartWithFamily(out main);
             Ui.AddButton(main, "成员图片");
-            Ui.AddImage(Color.Blue);
+            Ui.AddImage(Color.Blue, null, 96);
             ucPhoto card = Cards<ucPhoto>(main, "memberPhotosPanel").Single();
             Assert.Equal(Color.Blue.ToArgb(), new Bitmap(card.PhotoData).GetPixel(1, 1).ToArgb());
+            // A wide picture is shrunk to fit its box both ways.
+            PictureBox box = card.Controls.OfType<PictureBox>().Single();
+            Assert.True(box.Image.Width <= box.Width && box.Image.Height <= box.Height);
 
             Ui.CardMenu(card, "设为省缺图片");
             card = Cards<ucPhoto>(main, "memberPhotosPanel").Single();
@@ -196,9 +247,15 @@ namespace PriroVo.Tests
             long son = Ui.AddChild(main, head, "德明");
             main.HighlightTreeNode("member", head.ToString());
             Ui.AddPerson(main, "好友", "赵德");
+            Ui.AddPerson(main, "好友", "钱多");
             TestEnv.Field<TextBox>(main, "searchTextBox").Text = "德";
             Ui.AddButton(main, "搜索");
             List<ucMember> cards = Cards<ucMember>(main, "searchedPanel");
+            Assert.Equal(2, cards.Count);
+            // Two spaces between words leave no empty word that would match everyone.
+            TestEnv.Field<TextBox>(main, "searchTextBox").Text = "德  明";
+            Ui.AddButton(main, "搜索");
+            cards = Cards<ucMember>(main, "searchedPanel");
             Assert.Equal(2, cards.Count);
             Ui.CardMenu(cards.Single(c => c.MemberId == son), "世图定位");
             Assert.Equal("member" + son, Ui.Tree(main).SelectedNode.Name);

@@ -29,6 +29,9 @@ namespace PriroVo.Tests
             Assert.Equal(new[] { "对不起，您应该输入一个家谱的名称。" }, Ui.Hover(f, "editFamilyOkBtn"));
             Ui.Set(f, "editFamilyNameTextBox", "Wang");
             Assert.Equal(new[] { "对不起，您输入的名称应该仅是中文字字符。" }, Ui.Hover(f, "editFamilyOkBtn"));
+            // OK pressed by keyboard, or after the warning, saves nothing either.
+            Assert.Equal(new[] { "对不起，您输入的名称应该仅是中文字字符。" }, Ui.Press(f, "editFamilyOkBtn"));
+            Assert.Equal(0L, Db.Scalar("select count(*) from welnotec_families"));
             f.Dispose();
             main.Close();
         }
@@ -146,6 +149,8 @@ namespace PriroVo.Tests
             Ui.Set(f, "editMemberBirthdayTextBox", "1950年3月");
             Ui.Set(f, "editMemberEmailTextBox", "a@b");
             Assert.Equal(new[] { "对不起，您所输入成员的邮件地址格式不正确。" }, Ui.Hover(f, "editMemberOkBtn"));
+            Assert.Equal(new[] { "对不起，您所输入成员的邮件地址格式不正确。" }, Ui.Press(f, "editMemberOkBtn"));
+            Assert.Equal(0L, Db.Scalar("select count(*) from welnotec_members where email_address='a@b'"));
             Ui.Set(f, "editMemberEmailTextBox", "wang@x.com");
             ComboBox alive = TestEnv.Field<ComboBox>(f, "editMemberIsAliveCombo");
             alive.SelectedItem = alive.Items.Cast<object>().First(i => i.ToString() == "是");
@@ -173,6 +178,15 @@ namespace PriroVo.Tests
             TestEnv.PumpUntil(() => TestEnv.Field<Button>(d, "deleteMembersCloseBtn").Enabled);
             Assert.Equal(1L, Db.Scalar("select count(*) from welnotec_members where family_id=" + fid));
             Assert.Empty(Ui.Tree(main).Nodes.Find("member" + son, true));
+
+            // A deletion that fails is told as a failure, and the dialog can still be closed.
+            long other = Ui.AddChild(main, Head(fid), "二");
+            Db.BlockDeletes("welnotec_members");
+            d = Ui.Open<DialogDeleteMembers>(main, "成员", "删除成员");
+            TestEnv.PumpUntil(() => TestEnv.Field<Button>(d, "deleteMembersCloseBtn").Enabled);
+            Assert.Contains(TestEnv.Messages, m => m.StartsWith("对不起，您删除成员的操作未能成功完成。"));
+            Assert.DoesNotContain(TestEnv.Messages, m => m.StartsWith("恭贺您"));
+            Assert.Equal(1L, Db.Scalar("select count(*) from welnotec_members where member_id=" + other));
             main.Close();
         }
 

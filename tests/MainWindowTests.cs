@@ -14,6 +14,15 @@ namespace PriroVo.Tests
             Assert.DoesNotContain(TestEnv.Collect(() => Program.Start()), m => m.StartsWith("对不起"));
             Assert.Equal(0L, Db.Scalar("select count(*) from welnotec_members where is_hotspot <> 0"));
             Assert.Equal(0L, Db.Scalar("select count(*) from welnotec_families where branch_name is not null"));
+
+            // A database that has branch_name but not is_hotspot gets the one column it lacks.
+            Db.Run("alter table welnotec_members drop column is_hotspot");
+            PriroVo.Utils.Settings s = new PriroVo.Utils.Settings();
+            s.databaseUpdated = 0;
+            s.Save();
+            Assert.DoesNotContain(TestEnv.Restart(), m => m.StartsWith("对不起"));
+            Assert.Equal(1, new PriroVo.Utils.Settings().databaseUpdated);
+            Assert.Equal(0L, Db.Scalar("select count(*) from welnotec_members where is_hotspot <> 0"));
         }
 
         [Fact]

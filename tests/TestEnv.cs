@@ -226,13 +226,13 @@ namespace PriroVo.Tests
             });
         }
 
-        /// <summary>Fills the open DialogAddImage with a new picture of one colour (PNG unless told) and presses OK.</summary>
-        public static List<string> AddImage(Color color, System.Drawing.Imaging.ImageFormat format = null)
+        /// <summary>Fills the open DialogAddImage with a new picture of one colour (PNG and 8 wide unless told) and presses OK.</summary>
+        public static List<string> AddImage(Color color, System.Drawing.Imaging.ImageFormat format = null, int width = 8)
         {
             DialogAddImage d = Application.OpenForms.OfType<DialogAddImage>().Last();
             format = format ?? System.Drawing.Imaging.ImageFormat.Png;
             string file = Path.Combine(TestEnv.Folder, Guid.NewGuid().ToString("N") + "." + format.ToString().ToLower());
-            using (Bitmap b = new Bitmap(8, 8))
+            using (Bitmap b = new Bitmap(width, 8))
             {
                 using (Graphics g = Graphics.FromImage(b))
                 {
@@ -311,6 +311,17 @@ namespace PriroVo.Tests
         public static string Text(string sql)
         {
             return new PriroVo.DbComm.SQLiteDb().GetScalarData<string>(sql);
+        }
+
+        public static void Run(string sql)
+        {
+            new PriroVo.DbComm.SQLiteDb().ExecuteNonQuery(sql);
+        }
+
+        /// <summary>Makes every delete from a table fail, as a locked or broken database does.</summary>
+        public static void BlockDeletes(string table)
+        {
+            Run("create trigger block_" + table + " before delete on " + table + " begin select raise(abort, 'blocked'); end");
         }
     }
 }

@@ -34,6 +34,17 @@ namespace PriroVo.Tests
             Assert.True(WelnotecDbUtils.dataFieldExists("is_hotspot", "welnotec_members"));
             Assert.True(WelnotecDbUtils.dataFieldExists("branch_name", "welnotec_families"));
             Assert.False(WelnotecDbUtils.dataFieldExists("no_such_column", "welnotec_members"));
+
+            // The setting may name several scripts, separated by ';'; each is checked and run in turn.
+            string extra = Path.Combine(TestEnv.Folder, Guid.NewGuid().ToString("N") + ".sql");
+            File.WriteAllText(extra, "create table extra_notes (note text);");
+            Settings s = new Settings();
+            s.databasePathname = s.databasePathname.Replace("PriroVo.db", "Second.db");
+            s.tableCreationScriptPathname += ";" + TestEnv.UnderApp(extra);
+            s.Save();
+            WelnotecDbUtils.CreateDbFile();
+            WelnotecDbUtils.CreateDbSchema();
+            Assert.Equal(13L, new SQLiteDb().GetScalarData<long>("select count(*) from sqlite_master where type='table' and (name like 'welnotec_%' or name='extra_notes')"));
         }
     }
 
@@ -107,6 +118,18 @@ namespace PriroVo.Tests
             Assert.Equal("第一百零一世", Strings.GetShihaoFromLevel(101));
             Assert.Equal("前二世", Strings.GetShihaoFromLevel(-1));
             Assert.Equal(12, Strings.GetShihaoFromString("第十二世"));
+        }
+
+        [Fact]
+        public void UniqueStringsTimeDifferencesAndComboItems()
+        {
+            Assert.Equal(new[] { "甲", null, "乙" }, Strings.GetUniqueStringArrayByComparison(new[] { "甲", null, "乙", "甲", null }));
+            Assert.Equal(3155673600L, Timestamp.GetTimeDiffInSec(new DateTime(2000, 1, 1), new DateTime(1900, 1, 1)));
+            Assert.Equal(-3155673600L, Timestamp.GetTimeDiffInSec(new DateTime(1900, 1, 1), new DateTime(2000, 1, 1)));
+            // A default text that is not among the items adds no empty entry.
+            System.Windows.Forms.ComboBox cb = new System.Windows.Forms.ComboBox();
+            PriroVoUtils.placeComboBox(cb, PriroVoUtils.makeComboItems(new[] { "甲", "乙" }, "请选择 ...", "丙"));
+            Assert.Equal(3, cb.Items.Count);
         }
     }
 }

@@ -43,12 +43,9 @@ namespace PriroVo.Tests
             FormMain main;
             long head = StartWithFamily(out main);
             // OK pressed by keyboard, or after the warning, saves nothing while a field fails.
-            Ui.AddButton(main, "配偶");
-            FormEditSpouse add = Application.OpenForms.OfType<FormEditSpouse>().Last();
-            Ui.Set(add, "editSpouseNameTextBox", "李梅");
-            Assert.Equal(new[] { "对不起，您需要对是否辞世做出选择。" }, Ui.Press(add, "editSpouseOkBtn"));
+            Assert.Equal(new[] { "对不起，您需要对是否辞世做出选择。" }, Ui.AddPerson(main, "配偶", "李梅", false));
             Assert.Equal(0L, Db.Scalar("select count(*) from welnotec_member_spouse"));
-            add.Close();
+            Application.OpenForms.OfType<FormEditSpouse>().Last().Close();
             Ui.AddPerson(main, "配偶", "李梅");
             ucMember card = Cards<ucMember>(main, "spousePanel").Single();
             long sid = Db.Scalar("select spouse_id from welnotec_member_spouse where member_id=" + head);
@@ -80,12 +77,9 @@ namespace PriroVo.Tests
         {
             FormMain main;
             long head = StartWithFamily(out main);
-            Ui.AddButton(main, "好友");
-            FormEditFriend add = Application.OpenForms.OfType<FormEditFriend>().Last();
-            Ui.Set(add, "editFriendNameTextBox", "张甲");
-            Assert.Equal(new[] { "对不起，您需要对是否辞世做出选择。" }, Ui.Press(add, "editFriendOkBtn"));
+            Assert.Equal(new[] { "对不起，您需要对是否辞世做出选择。" }, Ui.AddPerson(main, "好友", "张甲", false));
             Assert.Equal(0L, Db.Scalar("select count(*) from welnotec_member_friends"));
-            add.Close();
+            Application.OpenForms.OfType<FormEditFriend>().Last().Close();
             Ui.AddPerson(main, "好友", "张甲");
             Ui.AddPerson(main, "好友", "张乙");
             List<ucMember> cards = Cards<ucMember>(main, "friendsPanel");

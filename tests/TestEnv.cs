@@ -201,14 +201,17 @@ namespace PriroVo.Tests
         }
 
         /// <summary>Adds a spouse ("配偶") or a friend ("好友") of the selected member by its tab's button and form.</summary>
-        public static void AddPerson(FormMain main, string tab, string name)
+        public static List<string> AddPerson(FormMain main, string tab, string name, bool chooseAlive = true)
         {
             AddButton(main, tab);
             Form f = Application.OpenForms.Cast<Form>().Last();
             string kind = tab == "配偶" ? "Spouse" : "Friend";
             Set(f, "edit" + kind + "NameTextBox", name);
-            TestEnv.Field<ComboBox>(f, "edit" + kind + "IsAliveCombo").SelectedIndex = 1;
-            Press(f, "edit" + kind + "OkBtn");
+            if (chooseAlive)
+            {
+                TestEnv.Field<ComboBox>(f, "edit" + kind + "IsAliveCombo").SelectedIndex = 1;
+            }
+            return Press(f, "edit" + kind + "OkBtn");
         }
 
         /// <summary>Right-clicks the control of a card that owns its context menu, and clicks an item.</summary>

@@ -264,8 +264,8 @@ namespace PriroVo
 
 		/// <summary>
 		/// Runs the checks when the pointer enters the OK button, and again on Click, and shows
-		/// only the first failing message. The date checks apply only when the calendar combo is at index 0 and the text
-		/// is non-empty.
+		/// only the first failing message. The date checks apply only when the calendar combo is at
+		/// index 0 and the text is non-empty.
 		/// </summary>
 		private void editSpouseOkBtn_MouseEnter( object sender, EventArgs e )
 		{

@@ -207,6 +207,7 @@ namespace PriroVo.Tests
             DialogReorgShihao d = Ui.Open<DialogReorgShihao>(main, "成员", "重排世号");
             Ui.Set(d, "reorgShihaoTextBox", "0");
             Assert.Equal(new[] { "对不起，您需要输入一个正整数为先祖基准的世号。" }, Ui.Hover(d, "reorgShihaoOkBtn"));
+            Assert.Equal(new[] { "对不起，您需要输入一个正整数为先祖基准的世号。" }, Ui.Press(d, "reorgShihaoOkBtn"));
             Ui.Set(d, "reorgShihaoTextBox", "10");
             Ui.Press(d, "reorgShihaoOkBtn");
             TestEnv.PumpUntil(() => TestEnv.Field<Button>(d, "reorgShihaoCancelBtn").Enabled);

@@ -22,6 +22,8 @@ namespace PriroVo
         int memberLevel;
 
         int initShihaoNum;
+        // Set by the check of the OK button: true when the number passed it.
+        bool fieldsValid;
 
         public DialogReorgShihao(long fid, long mid, int mlevel)
         {
@@ -36,10 +38,11 @@ namespace PriroVo
         private void reorgShihaoOkBtn_MouseEnter(object sender, EventArgs e)
         {
             TextBox tb = reorgShihaoTextBox;
+            fieldsValid = false;
 
             // The || short-circuits, so the number is parsed only after the pattern matches, and a
             // number too large for an int fails too. This check runs when the pointer enters the
-            // button, before any click.
+            // button, and again on click.
             int shihaoNum;
             if (!Regex.IsMatch(tb.Text, WelnotecConsts.RegEx["naturalNumber"])
                 || !int.TryParse(tb.Text, out shihaoNum) || shihaoNum <= 0)
@@ -49,6 +52,7 @@ namespace PriroVo
 
                 return;
             }
+            fieldsValid = true;
         }
 
         private void ReorgShihao_Load(object sender, EventArgs e)
@@ -69,6 +73,13 @@ namespace PriroVo
 
         private void reorgShihaoOkBtn_Click(object sender, EventArgs e)
         {
+            // A click by keyboard, or after the warning, starts nothing while the number fails.
+            reorgShihaoOkBtn_MouseEnter(sender, e);
+            if (!fieldsValid)
+            {
+                return;
+            }
+
             try
             {
                 // A non-numeric or out-of-range entry throws here. The catch then reports the

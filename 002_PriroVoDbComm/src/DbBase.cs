@@ -321,7 +321,6 @@ namespace PriroVo.DbComm
             // any statement whose text contains "insert" has its result replaced.
             if (cmdText.ToLower().Contains("insert"))
             {
-                cmd.Dispose();
                 cmd = this.CreateCommand("SELECT last_insert_rowid()");
                 obj = cmd.ExecuteScalar();
             }

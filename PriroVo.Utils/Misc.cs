@@ -25,7 +25,6 @@ namespace PriroVo.Utils
         {
 
             string filename = Path.GetFileName(pathname);
-            string parentPathname = Path.GetDirectoryName(pathname);
 
             if (filename.Contains("."))
             {
@@ -54,7 +53,6 @@ namespace PriroVo.Utils
             while (true)
             {
                 string filename = Path.GetFileName(pathname);
-                string parentPathname = Path.GetDirectoryName(pathname);
 
                 if (!filename.Contains("."))
                 {
@@ -311,7 +309,7 @@ namespace PriroVo.Utils
         }
 
         /// <summary>
-        /// Retrive calendar name by type code. (1 or 2, etc.)
+        /// Retrieve calendar name by type code. (1 or 2, etc.)
         /// </summary>
         /// <param name="calendarType">Calendar type code. (1 or 2, etc.)</param>
         /// <returns>Calendar string. (公历 or 农历, etc.)</returns>
@@ -331,7 +329,7 @@ namespace PriroVo.Utils
         }
 
         /// <summary>
-        /// Retrive blood relation name by type code. (1 or 2, etc.)
+        /// Retrieve blood relation name by type code. (1 or 2, etc.)
         /// </summary>
         /// <param name="relationType">Blood relation type code. (1 or 2, etc.)</param>
         /// <returns>Blood relation string. (祖先 or 父母, etc.)</returns>

@@ -30,30 +30,30 @@ namespace PriroVo.Utils
 			
 			for(int i=0;i<levelString.Length;i++)
 			{
-				int cc = levelString.Length-i;
-				string ww = lowPlaces[cc];
+				int place = levelString.Length-i;
+				string placeName = lowPlaces[place];
 								
 				if(levelString[i]=='0' && i==levelString.Length-1)
 					break;
 				
 				if(levelString[i]=='1')
-					shihao += "一" + ww;
+					shihao += "一" + placeName;
 				else if(levelString[i]=='2')
-					shihao += "二" + ww;
+					shihao += "二" + placeName;
 				else if(levelString[i]=='3')
-					shihao += "三" + ww;
+					shihao += "三" + placeName;
 				else if(levelString[i]=='4')
-					shihao += "四" + ww;
+					shihao += "四" + placeName;
 				else if(levelString[i]=='5')
-					shihao += "五" + ww;
+					shihao += "五" + placeName;
 				else if(levelString[i]=='6')
-					shihao += "六" + ww;
+					shihao += "六" + placeName;
 				else if(levelString[i]=='7')
-					shihao += "七" + ww;
+					shihao += "七" + placeName;
 				else if(levelString[i]=='8')
-					shihao += "八" + ww;
+					shihao += "八" + placeName;
 				else if(levelString[i]=='9')
-					shihao += "九" + ww;
+					shihao += "九" + placeName;
 				else if(levelString[i]=='0')
 					shihao += "零";
 			}
@@ -98,28 +98,28 @@ namespace PriroVo.Utils
 			shihaoStr = System.Text.RegularExpressions.Regex.Replace(shihaoStr, @"([前|零|第|世])", "");
 			shihaoStr = System.Text.RegularExpressions.Regex.Replace(shihaoStr, @"^十", "一十");
 			
-			int canshu = 0;
-			int cc = 0;
+			int digit = 0;
+			int shihao = 0;
 			
 			for(int i=0;i<shihaoStr.Length;i++)
 			{
-				string ss = shihaoStr.Substring(i,1);
-				Match mm = System.Text.RegularExpressions.Regex.Match(ss, @"([万|千|百|十])");
+				string numeral = shihaoStr.Substring(i,1);
+				Match unit = System.Text.RegularExpressions.Regex.Match(numeral, @"([万|千|百|十])");
 				
-				if(mm.Length>0)
+				if(unit.Length>0)
 				{
-					cc += canshu * numberMap[ss];
-					canshu = 0;
+					shihao += digit * numberMap[numeral];
+					digit = 0;
 				}
 				else
 				{
-					canshu = numberMap[ss];
+					digit = numberMap[numeral];
 				}
 			}
 			
-			cc += canshu;
+			shihao += digit;
 			
-			return cc;
+			return shihao;
 		}
 
 		public static string GetGenderName(string s)
@@ -143,15 +143,15 @@ namespace PriroVo.Utils
 		public static bool IsChineseAtIndexOf(string input, int index) 
 		{ 
 			int codePoint = 0; 
-			int key = System.Convert.ToInt32("4e00", 16);
-			int key2 = System.Convert.ToInt32("9fff", 16);
+			int firstCjk = 0x4e00;
+			int lastCjk = 0x9fff;
 			
 			if (input == "") 
 			{ 
 				return false; 
 			} 
 			codePoint = Char.ConvertToUtf32(input, index); 
-			if (codePoint >= key && codePoint <= key2) 
+			if (codePoint >= firstCjk && codePoint <= lastCjk) 
 			{ 
 				return true; 
 			} 
@@ -164,7 +164,7 @@ namespace PriroVo.Utils
 			for (int i=0;i<str.Length;i++)
 			{
 				//判断是否为汉字
-				if (System.Convert.ToInt32(System.Convert.ToChar(str.Substring(i,1)))< System.Convert.ToInt32(System.Convert.ToChar(128)))
+				if (str[i] < 128)
 				{
 					result=false;
 				}
@@ -240,7 +240,7 @@ namespace PriroVo.Utils
 
 		public static bool IsGbkEncoded(string oneChar)
 		{
-			byte[] bytes = System.Text.Encoding.GetEncoding("GBK").GetBytes(oneChar.ToString()); 
+			byte[] bytes = System.Text.Encoding.GetEncoding("GBK").GetBytes(oneChar); 
 			if (bytes.Length <= 1)
 				return false; 
 			byte byte1 = bytes[0]; 

@@ -124,8 +124,7 @@ namespace PriroVo.Utils
             }
 
             // Get B.C..
-            string[] arr = { "", "" };
-            arr = Timestamp.GetWelnotecTimestamp(s);
+            string[] arr = Timestamp.GetWelnotecTimestamp(s);
             string bc = arr[0];
             s = arr[1];
 
@@ -154,7 +153,7 @@ namespace PriroVo.Utils
             // A bare year becomes January 1 of that year.
             if (Strings.IsNaturalNumber(s))
             {
-                s = s.ToString() + "-01-01";
+                s = s + "-01-01";
             }
 
             // Convert to gregorian timestamp
@@ -177,40 +176,40 @@ namespace PriroVo.Utils
         public static string GetMaxDatestamp(string d1, string d2)
         {
             double n;
-            string[] ssTemp = new string[2] { "", "" };
+            string[] split;
             string bc1 = "", bc2 = "";
-            string[] ss1;
-            int[] aa1;
-            string[] ss2;
-            int[] aa2;
+            string[] parts1;
+            int[] values1;
+            string[] parts2;
+            int[] values2;
 
-            ssTemp = Timestamp.GetWelnotecTimestamp(d1);
-            bc1 = ssTemp[0];
-            d1 = ssTemp[1];
+            split = Timestamp.GetWelnotecTimestamp(d1);
+            bc1 = split[0];
+            d1 = split[1];
 
             // Up to three dash-separated parts become year, month and day. A missing, empty or
             // non-numeric part stays 0, so "2000-5" compares as 2000, 5, 0.
-            ss1 = (d1.Split('-'));
-            aa1 = new int[3];
-            for (int i = 0; i < Math.Max(3, ss1.Length); i++)
+            parts1 = (d1.Split('-'));
+            values1 = new int[3];
+            for (int i = 0; i < Math.Max(values1.Length, parts1.Length); i++)
             {
-                if ((ss1.Length > i) && (ss1[i].Length != 0) && (Double.TryParse(ss1[i].ToString(), out n)))
+                if ((parts1.Length > i) && (parts1[i].Length != 0) && (Double.TryParse(parts1[i], out n)))
                 {
-                    aa1[i] = int.Parse(ss1[i].ToString());
+                    values1[i] = int.Parse(parts1[i]);
                 }
             }
 
-            ssTemp = Timestamp.GetWelnotecTimestamp(d2);
-            bc2 = ssTemp[0];
-            d2 = ssTemp[1];
+            split = Timestamp.GetWelnotecTimestamp(d2);
+            bc2 = split[0];
+            d2 = split[1];
 
-            ss2 = (d2.Split('-'));
-            aa2 = new int[3];
-            for (int i = 0; i < Math.Max(3, ss2.Length); i++)
+            parts2 = (d2.Split('-'));
+            values2 = new int[3];
+            for (int i = 0; i < Math.Max(values2.Length, parts2.Length); i++)
             {
-                if ((ss2.Length > i) && (ss2[i].Length != 0) && (Double.TryParse(ss2[i].ToString(), out n)))
+                if ((parts2.Length > i) && (parts2[i].Length != 0) && (Double.TryParse(parts2[i], out n)))
                 {
-                    aa2[i] = int.Parse(ss2[i].ToString());
+                    values2[i] = int.Parse(parts2[i]);
                 }
             }
 
@@ -239,11 +238,11 @@ namespace PriroVo.Utils
             // The first differing part decides. d1 is kept when its part is larger or when d2's
             // part is 0, so at equal leading parts the date with the extra part wins. "2000-5" and
             // "2000-5-3" give "2000-5-3" in either order.
-            for (int i = 0; i < aa1.Length; i++)
+            for (int i = 0; i < values1.Length; i++)
             {
-                if (aa1[i] != aa2[i])
+                if (values1[i] != values2[i])
                 {
-                    if ((aa1[i] > aa2[i]) || (aa2[i] == 0))
+                    if ((values1[i] > values2[i]) || (values2[i] == 0))
                     {
                         break;
                     }
@@ -297,36 +296,36 @@ namespace PriroVo.Utils
         {
             double n;
 
-            String[] s = new String[2] { "", "" };
+            String[] split;
             String bc1 = "", bc2 = "";
-            String[] ss1;
-            int[] aa1;
-            String[] ss2;
-            int[] aa2;
+            String[] parts1;
+            int[] values1;
+            String[] parts2;
+            int[] values2;
 
-            s = Timestamp.GetWelnotecTimestamp(d1);
-            bc1 = s[0];
-            d1 = s[1];
-            ss1 = (d1.Split('-'));
-            aa1 = new int[3];
-            for (int i = 0; i < Math.Max(aa1.Length, ss1.Length); i++)
+            split = Timestamp.GetWelnotecTimestamp(d1);
+            bc1 = split[0];
+            d1 = split[1];
+            parts1 = (d1.Split('-'));
+            values1 = new int[3];
+            for (int i = 0; i < Math.Max(values1.Length, parts1.Length); i++)
             {
-                if ((ss1.Length > i) && (ss1[i].Length != 0) && (Double.TryParse(ss1[i].ToString(), out n)))
+                if ((parts1.Length > i) && (parts1[i].Length != 0) && (Double.TryParse(parts1[i], out n)))
                 {
-                    aa1[i] = int.Parse(ss1[i].ToString());
+                    values1[i] = int.Parse(parts1[i]);
                 }
             }
 
-            s = Timestamp.GetWelnotecTimestamp(d2);
-            bc2 = s[0];
-            d2 = s[1];
-            ss2 = (d2.Split('-'));
-            aa2 = new int[3];
-            for (int i = 0; i < Math.Max(aa2.Length, ss2.Length); i++)
+            split = Timestamp.GetWelnotecTimestamp(d2);
+            bc2 = split[0];
+            d2 = split[1];
+            parts2 = (d2.Split('-'));
+            values2 = new int[3];
+            for (int i = 0; i < Math.Max(values2.Length, parts2.Length); i++)
             {
-                if ((ss2.Length > i) && (ss2[i].Length != 0) && (Double.TryParse(ss2[i].ToString(), out n)))
+                if ((parts2.Length > i) && (parts2[i].Length != 0) && (Double.TryParse(parts2[i], out n)))
                 {
-                    aa2[i] = int.Parse(ss2[i].ToString());
+                    values2[i] = int.Parse(parts2[i]);
                 }
             }
 
@@ -352,14 +351,14 @@ namespace PriroVo.Utils
             // The first differing part decides. d1 is replaced only when its part is larger and
             // d2's part is nonzero, so a part missing on either side keeps d1. "2000-5" against
             // "2000-5-3" gives "2000-5", and the reverse order gives "2000-5-3".
-            for (int i = 0; i < aa1.Length; i++)
+            for (int i = 0; i < values1.Length; i++)
             {
                 // If any condition above fails, break out of loop and exit with bInclusive = false
-                if (aa1[i] != aa2[i])
+                if (values1[i] != values2[i])
                 {
-                    if (aa1[i] > aa2[i])
+                    if (values1[i] > values2[i])
                     {
-                        if (aa2[i] != 0)
+                        if (values2[i] != 0)
                         {
                             bInclusive = false;
                         }
@@ -394,9 +393,9 @@ namespace PriroVo.Utils
 
         public static long GetEpocCurrentTimeInSec()
         {
-            DateTime n = DateTime.Now;
-            DateTime u = Convert.ToDateTime("1/1/1970 00:00:00 AM");
-            TimeSpan span = n.Subtract(u);
+            DateTime now = DateTime.Now;
+            DateTime epoch = Convert.ToDateTime("1/1/1970 00:00:00 AM");
+            TimeSpan span = now.Subtract(epoch);
 
             // Both values are local, so the seconds count from local midnight of 1970-1-1. In a
             // UTC+8 zone the result exceeds Unix time by 28800. Fractions are dropped: 1 day 2 h 3
@@ -407,9 +406,9 @@ namespace PriroVo.Utils
         public static long GetEpocTimeInSec(string s)
         {
             // Same count as above, for a string parsed with the current culture.
-            DateTime n = Convert.ToDateTime(s);
-            DateTime u = Convert.ToDateTime("1/1/1970 00:00:00 AM");
-            TimeSpan span = n.Subtract(u);
+            DateTime time = Convert.ToDateTime(s);
+            DateTime epoch = Convert.ToDateTime("1/1/1970 00:00:00 AM");
+            TimeSpan span = time.Subtract(epoch);
 
             return ((span.Days * 24 + span.Hours) * 60 + span.Minutes) * 60 + span.Seconds;
         }

@@ -152,7 +152,7 @@ namespace PriroVo.Utils
 			"维吾尔"
 		};
 
-        private static string[] familySecuityLevels = new string[]{
+        private static string[] familySecurityLevels = new string[]{
 			"公开",
 			"私密"
 		};
@@ -191,7 +191,7 @@ namespace PriroVo.Utils
         public static string[] PhotoTypes { get { return photoTypes; } }
         public static string[] ProvinceNames { get { return provinceNames; } }
         public static string[] EthnicNames { get { return ethnicNames; } }
-        public static string[] FamilySecuityLevels { get { return familySecuityLevels; } }
+        public static string[] FamilySecurityLevels { get { return familySecurityLevels; } }
         public static string[] ShihaoTypes { get { return shihaoTypes; } }
         public static string[] GenderTypes { get { return genderTypes; } }
         public static string[] RelationTypes { get { return relationTypes; } }

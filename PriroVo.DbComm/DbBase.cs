@@ -177,10 +177,10 @@ namespace PriroVo.DbComm
             // recent command.
             m_cmd = new XCommand();
 
-            m_cmd.Connection = (System.Data.Common.DbConnection)m_conn;
+            m_cmd.Connection = m_conn;
             m_cmd.CommandText = cmdText;
             m_cmd.CommandType = System.Data.CommandType.Text;
-            m_cmd.Transaction = (System.Data.Common.DbTransaction)m_tran;
+            m_cmd.Transaction = m_tran;
             m_cmd.Parameters.AddRange(parameters);
 
             return m_cmd;
@@ -336,7 +336,7 @@ namespace PriroVo.DbComm
             using (XCommand cmd = this.CreateCommand(cmdText, parameters))
             {
                 // The number of affected rows. SQLite reports 0 for statements such as vacuum.
-                int obj = (int)cmd.ExecuteNonQuery();
+                int obj = cmd.ExecuteNonQuery();
                 cmd.Dispose();
 
                 return obj;
@@ -608,7 +608,7 @@ namespace PriroVo.DbComm
         {
             // A null or empty whereClause deletes every row of the table.
             String cmdText = "delete from " + this.tableName + " " + whereClause;
-            return int.Parse(this.ExecuteNonQuery(cmdText).ToString());
+            return this.ExecuteNonQuery(cmdText);
         }
 
         /// <summary>
@@ -701,12 +701,11 @@ namespace PriroVo.DbComm
         {
             try
             {
-                // The return value is the affected-row count, not a row id. A value of 0 also
-                // results from an error.
-                Int32 rowid = Update(values, "where story_id=" + memberStoryId);
+                // A count of 0 also results from an error.
+                Int32 rowCount = Update(values, "where story_id=" + memberStoryId);
 
                 MessageBox.Show("恭贺您！您修改事记的操作已经成功完成。");
-                return rowid;
+                return rowCount;
             }
             catch (Exception ex)
             {
@@ -835,24 +834,24 @@ namespace PriroVo.DbComm
 
         public void AdjustEditingOrder(long memberId, long storyId, int order, Boolean up = true)
         {
-            int op = 0;
+            int neighbourOrder = 0;
             if (up)
             {
-                op = order - 1;
+                neighbourOrder = order - 1;
             }
             else
             {
-                op = order + 1;
+                neighbourOrder = order + 1;
             }
 
             // The neighbour is the story of the same member whose editing_order is one above (up)
             // or one below (down). For example, moving order 3 up swaps it with order 2.
-            long op_story_id = this.GetScalarData<Int64>("select story_id from " + this.tableName + " where member_id = " + memberId +
-                        " and editing_order = " + op);
+            long neighbourStoryId = this.GetScalarData<Int64>("select story_id from " + this.tableName + " where member_id = " + memberId +
+                        " and editing_order = " + neighbourOrder);
 
             // GetScalarData returns 0 when no row matches, because the null result maps to
             // default(long). No swap happens at the top or bottom of the list.
-            if (op_story_id == 0)//根本就没有这个记录
+            if (neighbourStoryId == 0)//根本就没有这个记录
             {
                 return;
             }
@@ -861,9 +860,9 @@ namespace PriroVo.DbComm
             {          
                 // The two updates swap the orders of the two stories. They run without a
                 // transaction here, so if the second update fails, both stories are left holding
-                // order op.
-                this.ExecuteNonQuery("update " + this.tableName + " set editing_order = " + op + " where story_id = " + storyId);
-                this.ExecuteNonQuery("update " + this.tableName + " set editing_order = " + order + " where story_id = " + op_story_id);
+                // neighbourOrder.
+                this.ExecuteNonQuery("update " + this.tableName + " set editing_order = " + neighbourOrder + " where story_id = " + storyId);
+                this.ExecuteNonQuery("update " + this.tableName + " set editing_order = " + order + " where story_id = " + neighbourStoryId);
             }
             catch (Exception ex)
             {
@@ -876,10 +875,10 @@ namespace PriroVo.DbComm
         {
             // This assumes that orders are 1..count, as kept by GetStoriesForListing. With 3
             // stories, the next order is 4.
-            int nxtEditingOrder = this.GetScalarData<int>("select count(*) as count from " + this.tableName
+            int storyCount = this.GetScalarData<int>("select count(*) as count from " + this.tableName
                     +" where member_id = " + memberId);
 
-            return nxtEditingOrder+1;
+            return storyCount+1;
         }
         #endregion
 

@@ -16,7 +16,7 @@ namespace PriroVo.DbComm
     public class WelnotecDbUtils
     {
 		//2018/10/30: From datatype in database to onboard application's string content;
-		//2016/04/05: From a generic value to the value that is formatted to be stored in S3 Database;
+		//2016/04/05: From a generic value to the value that is formatted to be stored in the SQLite database;
 		public static object FormattedOutDatabase(object value, string type)
 		{
 			try
@@ -56,7 +56,6 @@ namespace PriroVo.DbComm
 				}
 				else if(type.Contains("blob"))
 				{
-					value.GetType().ToString();
 					// Blob columns are read as base64 bytes and decoded here; FormattedInDatabase
 					// encodes them on the way in.
 					return Encodings.ToBase64DecodedBytes((byte[])value);
@@ -74,7 +73,7 @@ namespace PriroVo.DbComm
 		}
 
 		//2018/10/30: From onboard application's string content to the format for datatype in database;
-		//2016/04/05: From a generic value to the value that is formatted to be stored in S3 Database.
+		//2016/04/05: From a generic value to the value that is formatted to be stored in the SQLite database.
 		public static object FormattedInDatabase(object value, string type)
 		{
 			try
@@ -89,7 +88,7 @@ namespace PriroVo.DbComm
 					{
 						value=Strings.MakeStringDatabaseStorable((string)value);
 					}
-					return (string)value;
+					return value;
 				}
 				else if(type.Contains("datetime"))
 				{
@@ -113,7 +112,6 @@ namespace PriroVo.DbComm
 				}
 				else if(type.Contains("blob"))
 				{
-					value.GetType().ToString();
 					return Encodings.ToBase64EncodedString((byte[])value);
 				}
 				else
@@ -169,21 +167,21 @@ namespace PriroVo.DbComm
 				//Read the main Database Table Creation SQL, then create the database tables;
 				// The script setting may hold several script paths separated by ';'; each file is
 				// checked and run in list order, so tables that others depend on must come first.
-				string[] ys = s.tableCreationScriptPathname.Split(';');
-				foreach(string y in ys)
+				string[] scriptPathnames = s.tableCreationScriptPathname.Split(';');
+				foreach(string scriptPathname in scriptPathnames)
 				{
-					string file = Misc.GetLegitimatePathname(y);
+					string file = Misc.GetLegitimatePathname(scriptPathname);
 					if(!File.Exists(file))
 					{
 						throw new Exception("对不起，文件" + file + "不存在。");
 					}
 					FileInfo f = new FileInfo(file);
-					string sql1;
+					string sql;
 					using(StreamReader reader = f.OpenText())
 					{
-						sql1 = reader.ReadToEnd();
+						sql = reader.ReadToEnd();
 					}
-					db.ExecuteNonQuery(sql1);
+					db.ExecuteNonQuery(sql);
 				}
 			}
 			catch(Exception ex)
@@ -245,19 +243,16 @@ namespace PriroVo.DbComm
 
 			DataTable dt = db.GetDataTable("select * from (" + tableName + ") limit 1");
 			// The columns are known even when the table has no row.
-			for (int i = 0; i < 1; i++)
+			for (int j = 0; j < dt.Columns.Count; j++)
 			{
-				for (int j = 0; j < dt.Columns.Count; j++)
+				string dataFieldColumnName=dt.Columns[j].ColumnName;
+				if(dataFieldColumnName == dataFieldName)
 				{
-					string dataFieldColumnName=dt.Columns[j].ColumnName;
-					if(dataFieldColumnName == dataFieldName)
+					if(outsideDb==null)
 					{
-						if(outsideDb==null)
-						{
-							db.CloseConnection();
-						}
-						return true;
+						db.CloseConnection();
 					}
+					return true;
 				}
 			}
 
@@ -288,13 +283,6 @@ namespace PriroVo.DbComm
 				for (int j = 0; j < dt.Columns.Count; j++)
 				{
 					Type type=dt.Rows[i][j].GetType();
-					if (type.FullName.IndexOf("String")>=0)
-					{
-						Encoding defaultEncoding=Encoding.GetEncoding("gb2312"); //this does not work: Encoding.Default
-						Encoding utf8=Encoding.UTF8;
-						utf8.GetBytes(dt.Rows[i][j].ToString());
-					}
-
 					string propertyValue=dt.Rows[i][j].ToString();
 					Console.WriteLine(dt.Columns[j].ColumnName + " (" + type.FullName + "): " + propertyValue);
 				}

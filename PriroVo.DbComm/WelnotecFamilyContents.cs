@@ -36,7 +36,7 @@ namespace PriroVo.DbComm
 
             // WelnotecFamilyContentCatalogs.CreateContent calls this inside its own transaction,
             // with a catalog ID it has just inserted.
-            return (long)GetScalarData<long>(sql, new SQLiteParameter[] { param });
+            return GetScalarData<long>(sql, new SQLiteParameter[] { param });
         }
 
         /// <summary>

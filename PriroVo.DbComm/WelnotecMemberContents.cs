@@ -35,7 +35,7 @@ namespace PriroVo.DbComm
 
             // Returns the scalar that the base class yields for this insert, which the catalog
             // code uses as the new row's ID.
-            return (long)GetScalarData<long>(sql, new SQLiteParameter[] { param });
+            return GetScalarData<long>(sql, new SQLiteParameter[] { param });
         }
 
         /// <summary>

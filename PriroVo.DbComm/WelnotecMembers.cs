@@ -228,13 +228,13 @@ namespace PriroVo.DbComm
 
             long memberId = long.Parse(dt.Rows[0]["member_id"].ToString());
             long memberLevelMin = long.Parse(dt.Rows[0]["level"].ToString());
-            int trimLasting = (int)memberLevelMin - 1;
+            int levelOffset = (int)memberLevelMin - 1;
 
             dt = GetDataTable("select member_id, level from " + tableName + " where family_id=" + familyId);
 
             try
             {
-                ExecuteNonQuery("update " + tableName + " set level = level - " + trimLasting + " where family_id=" + familyId);
+                ExecuteNonQuery("update " + tableName + " set level = level - " + levelOffset + " where family_id=" + familyId);
             }
             catch (Exception ex)
             {
@@ -851,9 +851,9 @@ namespace PriroVo.DbComm
                 calendarString = "";
             }
 
-            string[] yrsmdArray = PriroVo.Utils.Timestamp.GetWelnotecTimestamp(timestampString);
-            string bneuter = yrsmdArray[0];
-            string birthday = yrsmdArray[1];
+            string[] bcAndDate = PriroVo.Utils.Timestamp.GetWelnotecTimestamp(timestampString);
+            string bc = bcAndDate[0];
+            string birthday = bcAndDate[1];
 
             if (PriroVo.Utils.Timestamp.IsStandardTimestamp(birthday))
             {
@@ -861,57 +861,57 @@ namespace PriroVo.DbComm
                 // The date is cut to its first ten characters; with three dash-separated parts,
                 // year, month and day get their Chinese suffixes.
                 birthday = birthday.Substring(0, "yyyy-mm-dd".Length);
-                string[] brondp = birthday.Split('-');
-                if (brondp[0].Length == 0)
+                string[] dateParts = birthday.Split('-');
+                if (dateParts[0].Length == 0)
                 {
                     return "";
                 }
-                else if (brondp.Length == 1)
+                else if (dateParts.Length == 1)
                 {
-                    return calendarString + bneuter + brondp[0] + '年';
+                    return calendarString + bc + dateParts[0] + '年';
                 }
-                else if (brondp.Length == 2 && brondp[1].Length != 0)
+                else if (dateParts.Length == 2 && dateParts[1].Length != 0)
                 {
-                    return calendarString + bneuter + brondp[0] + '年' + brondp[1] + '月';
+                    return calendarString + bc + dateParts[0] + '年' + dateParts[1] + '月';
                 }
-                else if (brondp.Length == 3)
+                else if (dateParts.Length == 3)
                 {
-                    return calendarString + bneuter + brondp[0] + '年' + brondp[1] + '月' + brondp[2] + '日';
+                    return calendarString + bc + dateParts[0] + '年' + dateParts[1] + '月' + dateParts[2] + '日';
                 }
                 else
                 {
-                    return calendarString + bneuter + birthday;
+                    return calendarString + bc + birthday;
                 }
             }
             else if (new Regex("^([0-9]{1,4}-[0-9]{1,2})$").IsMatch(birthday))
             {
                 birthday = birthday.Substring(0, Math.Min(birthday.Length, "yyyy-mm".Length));
-                string[] brondp = birthday.Split('-');
-                if (brondp[0].Length == 0)
+                string[] dateParts = birthday.Split('-');
+                if (dateParts[0].Length == 0)
                 {
                     return "";
                 }
-                else if (brondp.Length == 1)
+                else if (dateParts.Length == 1)
                 {
-                    return calendarString + bneuter + brondp[0] + '年';
+                    return calendarString + bc + dateParts[0] + '年';
                 }
-                else if (brondp.Length == 2 && brondp[1].Length != 0)
+                else if (dateParts.Length == 2 && dateParts[1].Length != 0)
                 {
-                    return calendarString + bneuter + brondp[0] + '年' + brondp[1] + '月';
+                    return calendarString + bc + dateParts[0] + '年' + dateParts[1] + '月';
                 }
                 else
                 {
-                    return calendarString + bneuter + birthday;
+                    return calendarString + bc + birthday;
                 }
             }
             else if (new Regex("^([0-9]{1,4})$").IsMatch(birthday))
             {
                 // A bare year of up to four digits gets only the year suffix.
-                return calendarString + bneuter + birthday + '年';
+                return calendarString + bc + birthday + '年';
             }
             else
             {
-                return calendarString + bneuter + birthday;
+                return calendarString + bc + birthday;
             }
         }
 

@@ -118,7 +118,7 @@ namespace PriroVo.DbComm
                 opCode = "copy";
             }
 
-            XmlTextWriter xw = new XmlTextWriter((string)xmlFileName, Encoding.UTF8);
+            XmlTextWriter xw = new XmlTextWriter(xmlFileName, Encoding.UTF8);
             xw.Formatting = Formatting.None;
             xw.WriteStartDocument(true);
             // 定义概观节点的数据信息。
@@ -280,7 +280,7 @@ namespace PriroVo.DbComm
                         // emits it as element text. Blob columns are Base64-decoded again when
                         // imported.
                         itemArray[indexContentDataBlob] = Encoding.GetEncoding("utf-8").GetString((byte[])(itemArray[indexContentDataBlob]));
-                        yFcDt.Rows.Add((object[])itemArray);
+                        yFcDt.Rows.Add(itemArray);
                     }
                     yFcDt.WriteXml(xw);
                 }
@@ -441,7 +441,7 @@ namespace PriroVo.DbComm
                         // Same blob-to-string conversion as for family contents, so member content
                         // rows are written as text.
                         itemArray[indexContentDataBlob] = Encoding.GetEncoding("utf-8").GetString((byte[])(itemArray[indexContentDataBlob]));
-                        copyMcDt.Rows.Add((object[])itemArray);
+                        copyMcDt.Rows.Add(itemArray);
                     }
                     copyMcDt.WriteXml(xw);
                 }
@@ -506,7 +506,7 @@ namespace PriroVo.DbComm
                     // exception below leads to Rollback, including the origin and op code checks.
                     StartTransaction();
 
-                    xr = new XmlTextReader((string)xmlFileName);
+                    xr = new XmlTextReader(xmlFileName);
                     // With no resolver, the reader does not fetch external DTDs or entities named
                     // in the file.
                     xr.XmlResolver = null;
@@ -555,7 +555,7 @@ namespace PriroVo.DbComm
                                         if (NeedToCreateDbObject(opCode, nodeClass[xr.Name][1]))
                                         {
                                             Type dbType = execAssembly.GetType("PriroVo.DbComm." + nodeClass[xr.Name][0]);
-                                            SQLiteDbObject dbObject = (SQLiteDbObject)Activator.CreateInstance(dbType, (object[])dbArgs);
+                                            SQLiteDbObject dbObject = (SQLiteDbObject)Activator.CreateInstance(dbType, dbArgs);
                                             long createdId = CreateDbObjectFromXmlElement(xrDict, dbObject);
                                             if (worker != null)
                                                 worker.ReportProgress(progress++);
@@ -573,17 +573,17 @@ namespace PriroVo.DbComm
                                                         FieldInfo myFieldInfo = execAssembly.GetType("PriroVo.DbComm.WelnotecXml").GetField(nodeClass[xr.Name][2], BindingFlags.NonPublic | BindingFlags.Instance);
 
                                                         // 取得目前已经存储的oldId/newId对应关系表。
-                                                        Dictionary<long, long> currentIdsMap = (Dictionary<long, long>)myFieldInfo.GetValue((object)this);
-                                                        string[] param2Dict = nodeClass[xr.Name];
-                                                        string param2Str = param2Dict[3];
+                                                        Dictionary<long, long> currentIdsMap = (Dictionary<long, long>)myFieldInfo.GetValue(this);
+                                                        string[] nodeEntry = nodeClass[xr.Name];
+                                                        string idColumnName = nodeEntry[3];
                                                         // Records the old-to-new number pair in the map
                                                         // field named by this node's third entry, keyed by
                                                         // the old value of the column named in the fourth
                                                         // entry. A repeated old number makes Add throw. The
                                                         // message is shown and the exception rethrown, so
                                                         // the whole transaction rolls back.
-                                                        currentIdsMap.Add((long)long.Parse(xrDict[param2Str].ToString()), createdId);
-                                                        myFieldInfo.SetValue((object)this, currentIdsMap);
+                                                        currentIdsMap.Add(long.Parse(xrDict[idColumnName].ToString()), createdId);
+                                                        myFieldInfo.SetValue(this, currentIdsMap);
                                                     }
                                                     catch (Exception e2)
                                                     {

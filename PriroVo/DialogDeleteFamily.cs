@@ -146,8 +146,8 @@ namespace PriroVo
 		private void deleteFamilyCloseBtn_Click(object sender, System.EventArgs e)
 		{
 			Button btn = (Button) sender;
-			Form MyParent = (Form) btn.Parent;
-			MyParent.Dispose();
+			Form parentForm = (Form) btn.Parent;
+			parentForm.Dispose();
 		}
 
 		private void bkgWorker_DoWork(object sender, DoWorkEventArgs e)

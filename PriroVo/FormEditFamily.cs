@@ -460,10 +460,10 @@ namespace PriroVo
         {
             var thisTextBox = sender as TextBox;
 
-            int ftribLength = thisTextBox.Text.Length;
+            int textLength = thisTextBox.Text.Length;
             int allowedLength = config.familyDescAllowedStringLength;
 
-            if (ftribLength > allowedLength)
+            if (textLength > allowedLength)
             {
                 
             }
@@ -480,10 +480,10 @@ namespace PriroVo
         {
             var thisTextBox = sender as TextBox;
 
-            int ftribLength = thisTextBox.Text.Length;
+            int textLength = thisTextBox.Text.Length;
             int allowedLength = config.familyPaiAllowedStringLength;
 
-            if (ftribLength > allowedLength)
+            if (textLength > allowedLength)
             {
             }
         }

@@ -72,13 +72,11 @@ namespace PriroVo
 
             if (this.opCode== "edit" || this.opCode== "detail")
             {
-                DataTable mDT= new DataTable();
-                DataTable mDT1= new DataTable();
-                mDT= this.ym.GetMemberForEditing(this.memberId);
-                mDT1= this.yms.GetBioParents(this.memberId, -1);   // so we wont need last two parameters
+                DataTable memberDt= this.ym.GetMemberForEditing(this.memberId);
+                DataTable bioParentsDt= this.yms.GetBioParents(this.memberId, -1);   // so we wont need last two parameters
 
                 // GetMemberForEditing must return at least one row, or this indexing throws.
-                DataRow r= mDT.Rows[0];
+                DataRow r= memberDt.Rows[0];
 
                 // 必须显示的项目
                 this.editMemberSurnameTextBox.Text= r["surname"].ToString();    // required
@@ -88,12 +86,12 @@ namespace PriroVo
 
                 // Gender 0 checks male and 1 checks female. Any other value leaves the designer
                 // default, which is male.
-                if (int.Parse(r["gender"].ToString())== Convert.ToInt32(0))
+                if (int.Parse(r["gender"].ToString())== 0)
                 {
                     this.editMemberGenderMaleRadioBtn.Checked= true;
                     this.editMemberGenderFemaleRadioBtn.Checked= false;
                 }
-                else if (int.Parse(r["gender"].ToString())== Convert.ToInt32(1))
+                else if (int.Parse(r["gender"].ToString())== 1)
                 {
                     this.editMemberGenderMaleRadioBtn.Checked= false;
                     this.editMemberGenderFemaleRadioBtn.Checked= true;
@@ -108,7 +106,7 @@ namespace PriroVo
                 if (r["parent_gender"].ToString()== "1") this.editMemberBioParentLabel.Text= "父亲";
                 else this.editMemberBioParentLabel.Text= "母亲";
 
-                comboItems= PriroVoUtils.makeComboItems(mDT1, "option_name", "spouse_id", "请选择 ...");
+                comboItems= PriroVoUtils.makeComboItems(bioParentsDt, "option_name", "spouse_id", "请选择 ...");
                 PriroVoUtils.placeComboBox(this.editMemberBioParentCombo, comboItems);
                 // An empty bio_parent is looked up as -1 rather than parsed. The same pattern is
                 // used for relation, ethnic and province.
@@ -217,52 +215,52 @@ namespace PriroVo
             }
             else if (this.opCode== "add")
             {
-                DataTable mDT= new DataTable();
-                DataTable mDT1= new DataTable();
+                DataTable memberDt;
+                DataTable bioParentsDt= new DataTable();
                 WelnotecFamilies yf= new WelnotecFamilies(null);
                 if (this.addingDir== "downward")
                 {
-                    mDT= this.ym.GetMemberForEditing(this.parentMemberId);
-                    mDT1= this.yms.GetSpouseForListing(this.parentMemberId);   // the bioparent's spouses list
+                    memberDt= this.ym.GetMemberForEditing(this.parentMemberId);
+                    bioParentsDt= this.yms.GetSpouseForListing(this.parentMemberId);   // the bioparent's spouses list
 
                     // A child is one level below its parent. For example, a parent at level 3
                     // gives level 4.
                     this.memberLevel= this.parentMemberLevel+ 1;
                     // The shihao is derived from the head member's level and shihao. With no head
                     // row, level 1 and "第一世" are used as the reference.
-                    DataTable hdmDT= this.ym.GetHeadMember(this.familyId, this.parentMemberId);  // 找该层第一个成员的shihao
-                    if (hdmDT== null)
+                    DataTable headMemberDt= this.ym.GetHeadMember(this.familyId, this.parentMemberId);  // 找该层第一个成员的shihao
+                    if (headMemberDt== null)
                     {
                         this.editMemberShihaoTextBox.Text= Strings.GetShihaoFromLevel(this.memberLevel, 1, "第一世");
                     }
                     else
                     {
                         this.editMemberShihaoTextBox.Text= Strings.GetShihaoFromLevel(this.memberLevel,
-                            int.Parse(hdmDT.Rows[0]["level"].ToString()), hdmDT.Rows[0]["shihao"].ToString());
+                            int.Parse(headMemberDt.Rows[0]["level"].ToString()), headMemberDt.Rows[0]["shihao"].ToString());
                     }
                 }
                 else
                 {
-                    // In upward mode mDT1 stays the empty table created above, so the bio-parent
+                    // In upward mode bioParentsDt stays the empty table created above, so the bio-parent
                     // list is built from no spouse rows.
-                    mDT= this.ym.GetMemberForEditing(this.memberId);
+                    memberDt= this.ym.GetMemberForEditing(this.memberId);
 
                     // An upward addition is always placed at level 1. The head's level is passed
                     // one higher, so a head at level 1 is treated as level 2 relative to the new
                     // member.
                     this.memberLevel= 1;
-                    DataTable hdmDT= this.ym.GetHeadMember(this.familyId, this.memberId);  // 找该层第一个成员的shihao
-                    if (hdmDT== null)
+                    DataTable headMemberDt= this.ym.GetHeadMember(this.familyId, this.memberId);  // 找该层第一个成员的shihao
+                    if (headMemberDt== null)
                     {
                         this.editMemberShihaoTextBox.Text= Strings.GetShihaoFromLevel(this.memberLevel, 1, "第一世");
                     }
                     else
                     {
                         this.editMemberShihaoTextBox.Text= Strings.GetShihaoFromLevel(this.memberLevel,
-                            int.Parse(hdmDT.Rows[0]["level"].ToString())+ 1, hdmDT.Rows[0]["shihao"].ToString());
+                            int.Parse(headMemberDt.Rows[0]["level"].ToString())+ 1, headMemberDt.Rows[0]["shihao"].ToString());
                     }
                 }
-                DataRow r= mDT.Rows[0];
+                DataRow r= memberDt.Rows[0];
 
                 // 必须显示的项目
                 this.editMemberSurnameTextBox.Text= yf.GetFamilySurname(this.familyId);    // make it easier, astead of getting last typed surname
@@ -281,7 +279,7 @@ namespace PriroVo
                 if (r["gender"].ToString()== "1") this.editMemberBioParentLabel.Text= "父亲";
                 else this.editMemberBioParentLabel.Text= "母亲";
 
-                comboItems= PriroVoUtils.makeComboItems(mDT1, "option_name", "spouse_id", "请选择 ...");
+                comboItems= PriroVoUtils.makeComboItems(bioParentsDt, "option_name", "spouse_id", "请选择 ...");
                 PriroVoUtils.placeComboBox(this.editMemberBioParentCombo, comboItems);
                 this.editMemberBioParentCombo.SelectedIndex= 0; // default
 

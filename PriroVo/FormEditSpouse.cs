@@ -233,7 +233,7 @@ namespace PriroVo
 		{
 			TextBox t = sender as TextBox;
 			int len = t.Text.Length;
-			if ( (int)config.memberDescAllowedStringLength < len ) {
+			if ( config.memberDescAllowedStringLength < len ) {
 			}
 		}
 
@@ -422,8 +422,8 @@ namespace PriroVo
 			// Requires sender to be a Button placed directly on the form. Closing ends a modal
 			// loop and frees a modeless form.
 			Button btn = (Button)sender;
-			Control j1 = btn.Parent;
-			((Form)j1).Close();
+			Control parent = btn.Parent;
+			((Form)parent).Close();
 		}
 		#endregion
 

@@ -223,19 +223,19 @@ namespace PriroVo
                     uM.MemberId = long.Parse(itemRow["member_id"].ToString());
                     uM.MemberType = int.Parse(itemRow["member_type"].ToString());
                     //搜索不管什么情况，都只显示姓名+性别+生卒日期
-                    String subsf = String.Empty;
+                    String relationSuffix = String.Empty;
                     // Type 2 rows read as spouse and type 3 as friend; any other type adds no
                     // suffix, so sf_name is only read for these two.
                     if(uM.MemberType==2) {
-                        subsf = "之配偶" + itemRow["sf_name"].ToString();
+                        relationSuffix = "之配偶" + itemRow["sf_name"].ToString();
                     }
                     else if (uM.MemberType == 3) {
-                        subsf = "之好友" + itemRow["sf_name"].ToString();
+                        relationSuffix = "之好友" + itemRow["sf_name"].ToString();
                     }
                     else {
-                        subsf="";
+                        relationSuffix="";
                     }
-                    uM.TextualContentData = itemRow["member_name"].ToString() + subsf + " " + itemRow["shihao"].ToString() + " " + Strings.GetGenderName(itemRow["gender"].ToString()) + " " + (itemRow["birthday"].ToString().Trim() != "" ? "出生于" + Misc.GetCalendarName(int.Parse(itemRow["birthday_calendar"].ToString())).Replace("其它", "") + itemRow["birthday"].ToString() : "") + " " + (itemRow["deathday"].ToString().Trim() != "" ? "辞世于" + Misc.GetCalendarName(int.Parse(itemRow["deathday_calendar"].ToString())).Replace("其它", "") + itemRow["deathday"].ToString() : "");
+                    uM.TextualContentData = itemRow["member_name"].ToString() + relationSuffix + " " + itemRow["shihao"].ToString() + " " + Strings.GetGenderName(itemRow["gender"].ToString()) + " " + (itemRow["birthday"].ToString().Trim() != "" ? "出生于" + Misc.GetCalendarName(int.Parse(itemRow["birthday_calendar"].ToString())).Replace("其它", "") + itemRow["birthday"].ToString() : "") + " " + (itemRow["deathday"].ToString().Trim() != "" ? "辞世于" + Misc.GetCalendarName(int.Parse(itemRow["deathday_calendar"].ToString())).Replace("其它", "") + itemRow["deathday"].ToString() : "");
 
                     // Search results pass the member id both second and last, with the row's own
                     // member type.

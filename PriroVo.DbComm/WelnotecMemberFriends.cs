@@ -207,8 +207,8 @@ namespace PriroVo.DbComm
                 adjustedOrder = order + 1;
             }
 
-            string sql1 = "select friend_id from " + tableName + " where member_id = " + memberId + " and editing_order = " + adjustedOrder;
-            long id = GetScalarData<long>(sql1);
+            string sql = "select friend_id from " + tableName + " where member_id = " + memberId + " and editing_order = " + adjustedOrder;
+            long id = GetScalarData<long>(sql);
             if (id == 0)
             {
                 return;

@@ -194,9 +194,9 @@ namespace PriroVo.DbComm
         {
             // Each string is a comma-separated chain of ids from the member up through its
             // parents; whole ids are compared, so 2 is not found in 12.
-            string member1 = "," + GetAllAncestorIds(familyId, memberId1) + ",";
-            string member2 = "," + GetAllAncestorIds(familyId, memberId2) + ",";
-            if (member1.IndexOf("," + memberId2 + ",") != -1 || member2.IndexOf("," + memberId1 + ",") != -1)
+            string ancestors1 = "," + GetAllAncestorIds(familyId, memberId1) + ",";
+            string ancestors2 = "," + GetAllAncestorIds(familyId, memberId2) + ",";
+            if (ancestors1.IndexOf("," + memberId2 + ",") != -1 || ancestors2.IndexOf("," + memberId1 + ",") != -1)
                 return true;
             return false;
         }

@@ -661,7 +661,7 @@ namespace PriroVo.DbComm
                     }
                     xr.Close();
                     
-                    string sql1 = string.Empty;
+                    string sql = string.Empty;
                     if (opCode == "import-paste")
                     {
                         if (memberIdsMap.Count > 0)
@@ -671,17 +671,17 @@ namespace PriroVo.DbComm
                                 long itemValue = pairs.Value;
                                 // Only the first member in the map is turned into a root with no
                                 // parent. The loop breaks after one update.
-                                sql1 = "update welnotec_members set editing_order='0',parent_member_id='0',bio_parent='-1' where family_id='" + fidTargeted + "' and member_id='" + itemValue + "'";
-                                ExecuteNonQuery(sql1);
+                                sql = "update welnotec_members set editing_order='0',parent_member_id='0',bio_parent='-1' where family_id='" + fidTargeted + "' and member_id='" + itemValue + "'";
+                                ExecuteNonQuery(sql);
                                 break;
                             }
                         }
                         // The imported family is re-stamped as created now by the current user,
                         // and its counters are cleared so they are rebuilt.
-                        sql1 = "update welnotec_families set create_time='" + Timestamp.GetStandardLocalTimestamp() + "',create_user_id='" + config.userId + "',mcount_done=0,search_done=0 where family_id='" + fidTargeted + "'";
-                        ExecuteNonQuery(sql1);
-                        sql1 = "update welnotec_user_rights set user_id='" + config.userId + "',create_time='" + Timestamp.GetStandardLocalTimestamp() + "' where family_id='" + fidTargeted + "' and role_id='2' and status=1";
-                        ExecuteNonQuery(sql1);
+                        sql = "update welnotec_families set create_time='" + Timestamp.GetStandardLocalTimestamp() + "',create_user_id='" + config.userId + "',mcount_done=0,search_done=0 where family_id='" + fidTargeted + "'";
+                        ExecuteNonQuery(sql);
+                        sql = "update welnotec_user_rights set user_id='" + config.userId + "',create_time='" + Timestamp.GetStandardLocalTimestamp() + "' where family_id='" + fidTargeted + "' and role_id='2' and status=1";
+                        ExecuteNonQuery(sql);
                         // Levels, the de facto head and generation names are rebuilt, in that
                         // order, because the pasted branch's head has just lost its parent.
                         yMbm.ReorgMemberLevels(fidTargeted);
@@ -696,10 +696,10 @@ namespace PriroVo.DbComm
                     }
                     else if (opCode == "import-create")
                     {
-                        sql1 = "update welnotec_families set create_time='" + Timestamp.GetStandardLocalTimestamp() + "',create_user_id='" + config.userId + "',mcount_done=0,search_done=0 where family_id='" + fidTargeted + "'";
-                        ExecuteNonQuery(sql1);
-                        sql1 = "update welnotec_user_rights set user_id='" + config.userId + "',create_time='" + Timestamp.GetStandardLocalTimestamp() + "' where family_id='" + fidTargeted + "' and role_id='2' and status=1";
-                        ExecuteNonQuery(sql1);
+                        sql = "update welnotec_families set create_time='" + Timestamp.GetStandardLocalTimestamp() + "',create_user_id='" + config.userId + "',mcount_done=0,search_done=0 where family_id='" + fidTargeted + "'";
+                        ExecuteNonQuery(sql);
+                        sql = "update welnotec_user_rights set user_id='" + config.userId + "',create_time='" + Timestamp.GetStandardLocalTimestamp() + "' where family_id='" + fidTargeted + "' and role_id='2' and status=1";
+                        ExecuteNonQuery(sql);
                     }
                     else if (opCode == "import-replace")
                     {
@@ -755,11 +755,11 @@ namespace PriroVo.DbComm
                             }
                         }
                     }
-                    string tmpOutput_x = string.Empty;
+                    string siblingOrderSql = string.Empty;
                     // Null sibling orders left by the inserts are normalised to an empty string
                     // across the whole table.
-                    tmpOutput_x = "update welnotec_member_spouse set sibling_order='' where sibling_order is null";
-                    ExecuteNonQuery(tmpOutput_x);
+                    siblingOrderSql = "update welnotec_member_spouse set sibling_order='' where sibling_order is null";
+                    ExecuteNonQuery(siblingOrderSql);
                     // The member count is refreshed for whichever family received the data,
                     // whether it was created, replaced or pasted into.
                     yFamilies.UpdateMemberCount(fidTargeted);

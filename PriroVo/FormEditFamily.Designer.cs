@@ -500,6 +500,7 @@ namespace PriroVo
             // editFamilyProvinceComboBox
             // 
             this.editFamilyProvinceComboBox.AllowDrop = true;
+            this.editFamilyProvinceComboBox.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
             this.editFamilyProvinceComboBox.FormattingEnabled = true;
             this.editFamilyProvinceComboBox.Location = new System.Drawing.Point(158, 465);
             this.editFamilyProvinceComboBox.Name = "editFamilyProvinceComboBox";

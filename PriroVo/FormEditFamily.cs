@@ -186,7 +186,8 @@ namespace PriroVo
         }
 
         /// <summary>
-        /// Only characters below a space, such as backspace, enter and escape, reach the list.
+        /// Only characters below a space, such as backspace, enter and escape, reach the list, which
+        /// keeps its item.
         /// Everything else is marked handled.
         /// </summary>
         private void banCombo_KeyPress(object sender, KeyPressEventArgs e)
@@ -303,8 +304,8 @@ namespace PriroVo
 
             kvps["keywords"] = editFamilyKeywordsTextBox.Text;
             kvps["pai_statement"] = Strings.MakeStringForTextBox(editFamilyPaiTextBox.Text);
-            // Relies on an item always being selected, which Load ensures by setting an index. A
-            // null SelectedItem would throw on the cast.
+            // Relies on an item always being selected: Load sets an index, and the list-only box
+            // keeps one.
             kvps["province_id"] = ((ComboItem)editFamilyProvinceComboBox.SelectedItem).Id;
             kvps["province_name"] = (((ComboItem)editFamilyProvinceComboBox.SelectedItem).Id != -1) ? ((ComboItem)editFamilyProvinceComboBox.SelectedItem).Name : null;
 

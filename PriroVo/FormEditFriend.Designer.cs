@@ -265,6 +265,7 @@ namespace PriroVo
             // editFriendDeathdayCalendarCombo
             // 
             this.editFriendDeathdayCalendarCombo.AllowDrop = true;
+            this.editFriendDeathdayCalendarCombo.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
             this.editFriendDeathdayCalendarCombo.FormattingEnabled = true;
             this.editFriendDeathdayCalendarCombo.Location = new System.Drawing.Point(137, 403);
             this.editFriendDeathdayCalendarCombo.Name = "editFriendDeathdayCalendarCombo";
@@ -275,6 +276,7 @@ namespace PriroVo
             // editFriendBirthdayCalendarCombo
             // 
             this.editFriendBirthdayCalendarCombo.AllowDrop = true;
+            this.editFriendBirthdayCalendarCombo.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
             this.editFriendBirthdayCalendarCombo.FormattingEnabled = true;
             this.editFriendBirthdayCalendarCombo.Location = new System.Drawing.Point(137, 379);
             this.editFriendBirthdayCalendarCombo.Name = "editFriendBirthdayCalendarCombo";
@@ -285,6 +287,7 @@ namespace PriroVo
             // editFriendIsAliveCombo
             // 
             this.editFriendIsAliveCombo.AllowDrop = true;
+            this.editFriendIsAliveCombo.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
             this.editFriendIsAliveCombo.FormattingEnabled = true;
             this.editFriendIsAliveCombo.Location = new System.Drawing.Point(607, 319);
             this.editFriendIsAliveCombo.Name = "editFriendIsAliveCombo";
@@ -451,6 +454,7 @@ namespace PriroVo
             // editFriendEthnicCombo
             // 
             this.editFriendEthnicCombo.AllowDrop = true;
+            this.editFriendEthnicCombo.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
             this.editFriendEthnicCombo.FormattingEnabled = true;
             this.editFriendEthnicCombo.Location = new System.Drawing.Point(137, 295);
             this.editFriendEthnicCombo.Name = "editFriendEthnicCombo";

@@ -194,8 +194,8 @@ namespace PriroVo
 
         /// <summary>
         /// Shared by the calendar and ethnic combos. Control characters such as Backspace and Enter
-        /// pass through. Every printable key is swallowed, so a value can only be picked, not
-        /// typed.
+        /// pass through, and the list-only combo keeps its item. Every printable key is swallowed,
+        /// so a value can only be picked, not typed.
         /// </summary>
         private void banCombo_KeyPress(object sender, KeyPressEventArgs e)
         {
@@ -308,8 +308,8 @@ namespace PriroVo
                 dic["ethnic_id"] = ((ComboItem)editFriendEthnicCombo.SelectedItem).Id;
             }
 
-            // These casts need a selected item in each combo. For the alive combo, that is what
-            // the OK button's check enforces.
+            // These casts need a selected item in each combo, which a list-only combo always
+            // holds. The OK button's check keeps the alive combo off its prompt.
             long isAliveFlag = ((ComboItem)editFriendIsAliveCombo.SelectedItem).Id;
             dic["birthday_calendar"] = ((ComboItem)editFriendBirthdayCalendarCombo.SelectedItem).Id;
             dic["deathday_calendar"] = ((ComboItem)editFriendDeathdayCalendarCombo.SelectedItem).Id;

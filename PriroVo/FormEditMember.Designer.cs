@@ -196,6 +196,7 @@ namespace PriroVo
             // editMemberEthnicCombo
             // 
             this.editMemberEthnicCombo.AllowDrop = true;
+            this.editMemberEthnicCombo.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
             this.editMemberEthnicCombo.FormattingEnabled = true;
             this.editMemberEthnicCombo.Location = new System.Drawing.Point(130, 382);
             this.editMemberEthnicCombo.Name = "editMemberEthnicCombo";
@@ -471,6 +472,7 @@ namespace PriroVo
             // editMemberIsAliveCombo
             // 
             this.editMemberIsAliveCombo.AllowDrop = true;
+            this.editMemberIsAliveCombo.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
             this.editMemberIsAliveCombo.FormattingEnabled = true;
             this.editMemberIsAliveCombo.Location = new System.Drawing.Point(600, 407);
             this.editMemberIsAliveCombo.Name = "editMemberIsAliveCombo";
@@ -491,6 +493,7 @@ namespace PriroVo
             // editMemberRelationCombo
             // 
             this.editMemberRelationCombo.AllowDrop = true;
+            this.editMemberRelationCombo.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
             this.editMemberRelationCombo.FormattingEnabled = true;
             this.editMemberRelationCombo.Location = new System.Drawing.Point(130, 448);
             this.editMemberRelationCombo.Name = "editMemberRelationCombo";
@@ -551,6 +554,7 @@ namespace PriroVo
             // editMemberDeathdayCalendarCombo
             // 
             this.editMemberDeathdayCalendarCombo.AllowDrop = true;
+            this.editMemberDeathdayCalendarCombo.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
             this.editMemberDeathdayCalendarCombo.FormattingEnabled = true;
             this.editMemberDeathdayCalendarCombo.Location = new System.Drawing.Point(130, 495);
             this.editMemberDeathdayCalendarCombo.Name = "editMemberDeathdayCalendarCombo";
@@ -609,6 +613,7 @@ namespace PriroVo
             // editMemberBirthdayCalendarCombo
             // 
             this.editMemberBirthdayCalendarCombo.AllowDrop = true;
+            this.editMemberBirthdayCalendarCombo.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
             this.editMemberBirthdayCalendarCombo.FormattingEnabled = true;
             this.editMemberBirthdayCalendarCombo.Location = new System.Drawing.Point(130, 471);
             this.editMemberBirthdayCalendarCombo.Name = "editMemberBirthdayCalendarCombo";
@@ -654,6 +659,7 @@ namespace PriroVo
             // editMemberProvinceCombo
             // 
             this.editMemberProvinceCombo.AllowDrop = true;
+            this.editMemberProvinceCombo.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
             this.editMemberProvinceCombo.FormattingEnabled = true;
             this.editMemberProvinceCombo.Location = new System.Drawing.Point(599, 547);
             this.editMemberProvinceCombo.Name = "editMemberProvinceCombo";
@@ -744,6 +750,7 @@ namespace PriroVo
             // editMemberBioParentCombo
             // 
             this.editMemberBioParentCombo.AllowDrop = true;
+            this.editMemberBioParentCombo.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
             this.editMemberBioParentCombo.FormattingEnabled = true;
             this.editMemberBioParentCombo.Location = new System.Drawing.Point(599, 448);
             this.editMemberBioParentCombo.Name = "editMemberBioParentCombo";

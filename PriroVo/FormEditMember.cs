@@ -379,7 +379,8 @@ namespace PriroVo
         private void banCombo_KeyPress(object sender, KeyPressEventArgs e)
         {
             // Every character code from 32 up (space and printable text) is swallowed, so combos
-            // cannot be typed into. Backspace (8) and Enter (13) still pass through.
+            // cannot be typed into. Backspace (8) and Enter (13) still pass through, and the
+            // list-only combo keeps its item.
             if (e.KeyChar>= 32) //Keys.Space
             {
                 e.Handled= true;

@@ -298,6 +298,7 @@ namespace PriroVo
 			// editSpouseDeathdayCalendarCombo
 			// 
 			this.editSpouseDeathdayCalendarCombo.AllowDrop = true;
+			this.editSpouseDeathdayCalendarCombo.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
 			this.editSpouseDeathdayCalendarCombo.FormattingEnabled = true;
 			this.editSpouseDeathdayCalendarCombo.Location = new System.Drawing.Point( 110, 399 );
 			this.editSpouseDeathdayCalendarCombo.Name = "editSpouseDeathdayCalendarCombo";
@@ -308,6 +309,7 @@ namespace PriroVo
 			// editSpouseBirthdayCalendarCombo
 			// 
 			this.editSpouseBirthdayCalendarCombo.AllowDrop = true;
+			this.editSpouseBirthdayCalendarCombo.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
 			this.editSpouseBirthdayCalendarCombo.FormattingEnabled = true;
 			this.editSpouseBirthdayCalendarCombo.Location = new System.Drawing.Point( 110, 375 );
 			this.editSpouseBirthdayCalendarCombo.Name = "editSpouseBirthdayCalendarCombo";
@@ -318,6 +320,7 @@ namespace PriroVo
 			// editSpouseIsAliveCombo
 			// 
 			this.editSpouseIsAliveCombo.AllowDrop = true;
+			this.editSpouseIsAliveCombo.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
 			this.editSpouseIsAliveCombo.FormattingEnabled = true;
 			this.editSpouseIsAliveCombo.Location = new System.Drawing.Point( 580, 315 );
 			this.editSpouseIsAliveCombo.Name = "editSpouseIsAliveCombo";
@@ -493,6 +496,7 @@ namespace PriroVo
 			// editSpouseEthnicCombo
 			// 
 			this.editSpouseEthnicCombo.AllowDrop = true;
+			this.editSpouseEthnicCombo.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
 			this.editSpouseEthnicCombo.FormattingEnabled = true;
 			this.editSpouseEthnicCombo.Location = new System.Drawing.Point( 110, 291 );
 			this.editSpouseEthnicCombo.Name = "editSpouseEthnicCombo";

@@ -253,7 +253,7 @@ namespace PriroVo
 
 		/// <summary>
 		/// Swallows every printable character, so the combos can only be picked from the list.
-		/// Control keys such as Backspace still pass.
+		/// Control keys such as Backspace still pass, and the list-only combo keeps its item.
 		/// </summary>
 		private void banCombo_KeyPress( object sender, KeyPressEventArgs e )
 		{

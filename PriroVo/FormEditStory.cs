@@ -112,8 +112,9 @@ namespace PriroVo
 		}
 		private void banCombo_KeyPress(object sender, System.Windows.Forms.KeyPressEventArgs e) 
 		{
-			// Keys below 0x20, such as backspace, tab and enter, pass through. Every printable key
-			// is swallowed, so a calendar can only be picked, not typed.
+			// Keys below 0x20, such as backspace, tab and enter, pass through, and the list-only
+			// combo keeps its item. Every printable key is swallowed, so a calendar can only be
+			// picked, not typed.
 			if (e.KeyChar < 0x20) 
 				return;
 			else 
@@ -179,7 +180,7 @@ namespace PriroVo
 			}
 
 			Dictionary<string, object> update = new Dictionary<string, object>();
-			// The cast needs a selected ComboItem; a null SelectedItem throws.
+			// The cast needs a selected ComboItem, which the list-only combo always holds.
 			update["story_calendar"] = ((ComboItem) this.editStoryTimeCalendarCombo.SelectedItem).Id; 
 			update["story_time"] = this.editStoryTimeTextBox.Text.Trim(); 
 			update["story_content"] = Strings.MakeStringDatabaseStorable(this.editStoryIntroTextBox.Text);
@@ -290,6 +291,7 @@ namespace PriroVo
 			// editStoryTimeCalendarCombo
 			// 
 			this.editStoryTimeCalendarCombo.AllowDrop = true;
+			this.editStoryTimeCalendarCombo.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
 			this.editStoryTimeCalendarCombo.FormattingEnabled = true;
 			this.editStoryTimeCalendarCombo.Location = new System.Drawing.Point(119, 20);
 			this.editStoryTimeCalendarCombo.Name = "editStoryTimeCalendarCombo";

@@ -32,6 +32,7 @@ namespace PriroVo.Tests
         {
             Ui.AddButton(main, "事记");
             FormEditStory f = Application.OpenForms.OfType<FormEditStory>().Last();
+            Ui.Key(f, "editStoryTimeCalendarCombo", Keys.Enter);
             Ui.Set(f, "editStoryTimeTextBox", time);
             Ui.Set(f, "editStoryIntroTextBox", text);
             return Ui.Press(f, "editStoryOkBtn");

@@ -178,6 +178,21 @@ namespace PriroVo.Tests
             TestEnv.Field<TextBox>(form, textBox).Text = text;
         }
 
+        /// <summary>A key pressed in a control of a form: the key-down, character and key-up messages that X sends it.</summary>
+        public static void Key(Form form, string control, Keys key)
+        {
+            Type xplatUi = typeof(Form).Assembly.GetType("System.Windows.Forms.XplatUI");
+            Type msg = typeof(Form).Assembly.GetType("System.Windows.Forms.Msg");
+            MethodInfo send = xplatUi.GetMethod("SendMessage", BindingFlags.NonPublic | BindingFlags.Static, null, new[] { typeof(IntPtr), msg, typeof(IntPtr), typeof(IntPtr) }, null);
+            Control c = TestEnv.Field<Control>(form, control);
+            c.Focus();
+            foreach (int m in new[] { 0x100, 0x102, 0x101 })
+            {
+                // Enter and Backspace have the same number as key and as character.
+                send.Invoke(null, new object[] { c.Handle, Enum.ToObject(msg, m), new IntPtr((int)key), IntPtr.Zero });
+            }
+        }
+
         public static List<string> Press(Form form, string button)
         {
             return TestEnv.Collect(() => TestEnv.Click(form, button));
@@ -210,6 +225,7 @@ namespace PriroVo.Tests
             if (chooseAlive)
             {
                 TestEnv.Field<ComboBox>(f, "edit" + kind + "IsAliveCombo").SelectedIndex = 1;
+                Key(f, "edit" + kind + "IsAliveCombo", Keys.Enter);
             }
             return Press(f, "edit" + kind + "OkBtn");
         }
@@ -288,6 +304,7 @@ namespace PriroVo.Tests
             Set(f, "editFamilySurnameTextBox", "王");
             Set(f, "editFamilyOriginalPlaceTextBox", "山东");
             Set(f, "editFamilyIntroTextBox", "耕读传家");
+            Key(f, "editFamilyProvinceComboBox", Keys.Enter);
             Assert.Empty(Hover(f, "editFamilyOkBtn"));
             Press(f, "editFamilyOkBtn");
             return Db.Scalar("select family_id from welnotec_families where family_name='" + name + "'");
@@ -299,6 +316,7 @@ namespace PriroVo.Tests
             main.HighlightTreeNode("member", parentId.ToString());
             FormEditMember f = Open<FormEditMember>(main, "成员", "添加子女");
             Set(f, "editMemberNameTextBox", givenName);
+            Key(f, "editMemberEthnicCombo", Keys.Back);
             Press(f, "editMemberOkBtn");
             return Db.Scalar("select max(member_id) from welnotec_members");
         }
